@@ -70,6 +70,7 @@ namespace UnityEngine
 			Each("Update");
 			foreach (var anim in Live<Animator>()) if (Alive(anim)) anim.Tick(Time.deltaTime);
 			FlushDestroy();
+			GUI.drawLog.Clear();
 			Each("OnGUI");
 			FlushDestroy();
 			if (pendingScene != null) {
