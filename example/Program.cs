@@ -1,7 +1,7 @@
 // The start: does Unity's part on the engine stand-in (loads the game's scenes, runs frames, passes
 // input) and plays the game from typed commands, one a line, each followed by its frames:
 //   frames N | tap X Y | key Escape | click PATH METHOD [ARG] | slide PATH VALUE | pause | resume | show
-// Options: --data DIR sets the persistent data folder. The argument "framework" runs the framework example.
+// Options: --data DIR sets the persistent data folder, --seed N the random seed. The argument "framework" runs the framework example.
 using System;
 using System.IO;
 using System.Linq;
@@ -16,6 +16,8 @@ public static class Program
 			FrameworkExample.Run();
 			return 0;
 		}
+		int seed = Array.IndexOf(args, "--seed");
+		if (seed >= 0 && seed + 1 < args.Length) UnityEngine.Random.InitState(int.Parse(args[seed + 1]));
 		int data = Array.IndexOf(args, "--data");
 		if (data >= 0 && data + 1 < args.Length) EngineHost.persistentDataPath = Path.GetFullPath(args[data + 1]);
 		EngineHost.paceToClock = true;
@@ -65,9 +67,12 @@ public static class Program
 		if (!called) throw new ArgumentException("no " + method + " on " + path);
 	}
 
+	/// <summary>An active object by path; "PATH#N" is the Nth (from 0) of several with that path.</summary>
 	public static GameObject Find(string path)
 	{
-		var go = GameObject.Find(path);
+		int hash = path.LastIndexOf('#');
+		var go = hash < 0 ? GameObject.Find(path)
+			: Scenes.Active().Where(a => a.path == path.Substring(0, hash)).Select(a => a.go).ElementAtOrDefault(int.Parse(path.Substring(hash + 1)));
 		if (go == null) throw new ArgumentException("no active object " + path);
 		return go;
 	}

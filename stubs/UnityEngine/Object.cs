@@ -41,6 +41,7 @@ namespace UnityEngine
 		{
 			GameObject go = original as GameObject ?? (original as Component).gameObject;
 			GameObject copy = go.Clone(parent.gameObject);
+			copy.name = go.name + "(Clone)";
 			if (original is GameObject) return copy;
 			return copy.components[go.components.IndexOf((Component)original)];
 		}
