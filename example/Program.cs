@@ -57,6 +57,10 @@ public static class Program
 	public static void Click(string path, string method, int? arg)
 	{
 		var go = Find(path);
+		if (method == "OnMouseUpAsButton") {
+			EngineHost.SendMouseUpAsButton(go);
+			return;
+		}
 		bool called = false;
 		foreach (var c in go.GetComponents<MonoBehaviour>()) {
 			var mi = c.GetType().GetMethod(method, arg.HasValue ? new[] { typeof(int) } : Type.EmptyTypes);
