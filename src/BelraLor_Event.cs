@@ -311,7 +311,7 @@ public abstract class BelraLor_Event
 		int num = getEventFileData(eventerFileName[evtNumber], evtNumber, false);
 		if (num >= 0)
 		{
-			openFileUse[num] &= int.MaxValue ^ (1 << evtNumber);
+			openFileUse[num] &= ~(1 << evtNumber);
 			if (openFileUse[num] == 0)
 			{
 				releaseEventFile(num);

@@ -502,13 +502,13 @@ public class BelraLor_GSystem {
         ppMx[pos] += (ppEx[pos] - ppOldX[pos]);
         ppMy[pos] += (ppEy[pos] - ppOldY[pos]);
 
-        if ((Time.time - ppTimer[pos]) < tapTime) {
+        if ((Environment.TickCount - ppTimer[pos]) < tapTime) {
             ppRelease[pos] = true;
             checkInteger[0] = ppTimer[pos];
-            checkInteger[1] = Time.time;
+            checkInteger[1] = Environment.TickCount;
         }
 
-        if ((Time.time - ppTimer[pos]) < clickTime) {
+        if ((Environment.TickCount - ppTimer[pos]) < clickTime) {
             if (ppEx[pos] != ppSx[pos] || ppEy[pos] != ppSy[pos]) {
                 ppFlick[pos] = true;
             }
@@ -1164,7 +1164,7 @@ public class BelraLor_GSystem {
     }
     /*****************************************************************************/
     public bool flagOFF(int[] h_ef, int h_num) {
-        h_ef[h_num / 32] &= 0x7FFFFFFF ^ (1 << (h_num & 0x1F));
+        h_ef[h_num / 32] &= ~(1 << (h_num & 0x1F));
         return false;
     }
 
