@@ -164,6 +164,9 @@ public class BelraLor_Audio : SingletonMonoBehaviour<BelraLor_Audio> {
 			// 即
 			volumeFadNow = goVolume;
 		    volumeFadAdd = 0;
+			if (bgmSource != null) {
+				RefreshBGMVolume();
+			}
 		}
 	}
 

@@ -600,8 +600,8 @@ public class BelraLor_GSystem {
     /*--------------------------------------------------------------------------*/
     public bool checkPushRect(int x, int y, int w, int h, bool bigCheck) {
         if (bigCheck) {
-            x -= w / 10 - 5;
-            y -= h / 10 - 5;
+            x -= w / 10 + 5;
+            y -= h / 10 + 5;
             w += (w * 2) / 10 + 10;
             h += (h * 2) / 10 + 10;
         }

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Text;
 using UnityEngine;
 using UnityEngine.Audio;
 using Xunit;
@@ -29,7 +28,7 @@ public class FrameworkTests
 			File.WriteAllBytes(Path.Combine(dir, f.file), f.data);
 		}
 		EngineHost.resourcePath = dir;
-		try { test(); } finally { EngineHost.resourcePath = old; }
+		try { test(); } finally { EngineHost.resourcePath = old; Directory.Delete(dir, true); }
 	}
 
 	/// <summary>Archive, first format: data size (4), count (2), count × (offset 4, length 4), data.</summary>
@@ -194,6 +193,7 @@ public class FrameworkTests
 		Assert.False(gs.checkClickRect(90, 90, 10, 10));
 		Assert.True(gs.checkPushRect(90, 90, 20, 20));
 		Assert.False(gs.checkPushRect(95, 95, 5, 20));		// began inside, ended outside
+		Assert.True(gs.checkPushRect(105, 110, 100, 100, true));		// enlarged by a tenth and 5 px on every side
 		Assert.Equal(2, gs.checkTouchTapRect(90, 90, 20, 20));
 		Assert.True(gs.ppFlicked[0]);
 
@@ -220,7 +220,7 @@ public class FrameworkTests
 		Assert.True(gs.checkPushRect(0, 0, 40, 40));
 		Assert.Equal(1, gs.ctPP);
 
-		// cancelled, or click cancelled while held: the end is no click
+		// cancelled, or click cancelled while held: the end is neither click nor push
 		gs.touchesBegan(0, 1, 10, 10);
 		gs.touchesCancelled(0);
 		Assert.False(gs.checkTouch());
@@ -229,13 +229,22 @@ public class FrameworkTests
 		gs.clickCancel();
 		Assert.False(gs.checkTouch());
 		gs.touchesEnded(2, 1, 10, 10);
-		// held longer than clickTime: no click
+		gs.setClicked();
+		Assert.False(gs.checkClick() || gs.checkPushRect(0, 0, 40, 40));
+		// held longer than clickTime: a push but no click; longer than tapTime: not even a push
 		gs.clickTime = 0;
 		gs.touchesBegan(3, 1, 10, 10);
 		gs.touchesEnded(3, 1, 10, 10);
 		gs.setClicked();
 		Assert.False(gs.checkClick());
+		Assert.True(gs.checkPushRect(0, 0, 40, 40));
+		gs.tapTime = 0;
+		gs.touchesBegan(3, 1, 10, 10);
+		gs.touchesEnded(3, 1, 10, 10);
+		gs.setClicked();
+		Assert.False(gs.checkPushRect(0, 0, 40, 40));
 		gs.clickTime = 500;
+		gs.tapTime = 750;
 
 		// touch disabled: nothing is seen
 		gs.touchesBegan(0, 1, 10, 10);
@@ -307,6 +316,7 @@ public class FrameworkTests
 			Assert.Equal(new byte[] { 5, 6, 9 }, buf);
 			Assert.False(gs.SaveDataFile("no/such/dir", buf));
 		} finally {
+			Directory.Delete(EngineHost.persistentDataPath, true);
 			EngineHost.persistentDataPath = old;
 		}
 	}
@@ -327,8 +337,11 @@ public class FrameworkTests
 		Assert.False(gs.checkFlag(ef, -5) || gs.checkFlag(ef, 4) || gs.checkFlag(ef, 37) || gs.checkFlag(ef, 8));
 		Assert.Equal(new[] { 1 << 5, (1 << 8) | int.MinValue, 0, 0 }, ef);
 		gs.flagOFF(ef, 5);
-		Assert.False(gs.checkFlag(ef, 5));
-		Assert.True(gs.checkFlag(ef, -5) && gs.checkFlag(ef, 40) && gs.checkFlag(ef, 63));
+		gs.flagOFF(ef, 40);		// leaves flag 63, bit 31 of the same word
+		Assert.False(gs.checkFlag(ef, 5) || gs.checkFlag(ef, 40));
+		Assert.True(gs.checkFlag(ef, -5) && gs.checkFlag(ef, 63));
+		gs.flagOFF(ef, 63);
+		Assert.Equal(new int[4], ef);
 	}
 
 	// ---------------------------------------------------------------- F7
@@ -412,7 +425,7 @@ public class FrameworkTests
 		var o = new BelraLor_Object();
 		o.fastInit2();
 		Assert.True(!o.active && o.disp && o.nowPri == -2 && o.moveSpeed == 10);
-		o.animeLoop = new short[] { 2, 3, 2 };
+		o.animeLoop = new short[] { 2, 3, 5 };
 
 		o.setImageNumber(2);
 		var img = new BelraLor_Image { bg = new Texture2D(1, 1) };
@@ -442,11 +455,12 @@ public class FrameworkTests
 		o.proc();		// the end of a one-shot anime goes back to the default loop
 		Assert.Equal((0, -1, -1, true), (o.animeNumber, o.animeTimer, o.nowPri, o.autoLoop));
 		Assert.True(o.setAnimeLoop(2));
-		for (int i = 0; i < 3; i++) o.proc();
+		for (int i = 0; i < 6; i++) o.proc();
 		Assert.Equal((2, 0), (o.animeNumber, o.animeTimer));		// looped
-		Assert.Equal(1, o.SetAnimeTime(7));
+		Assert.Equal(2, o.SetAnimeTime(7));
 		o.deadEnd = true;
-		o.proc();
+		o.proc(); o.proc();
+		Assert.True(o.active);
 		o.proc();
 		Assert.False(o.active || o.disp);
 
@@ -575,6 +589,14 @@ public class FrameworkTests
 		Assert.Throws<ArgumentException>(() => au.PlayBGM("bgm99", 0));
 
 		au.PlayBGM("bgm01", 0);
+		au.PlayBGMFadIn("bgm02", 4);
+		Assert.True(bgm.isPlaying && bgm.loop);
+		Assert.Equal(("bgm02", 0f), (bgm.clip.name, bgm.volume));
+		EngineHost.RunFrames(2);
+		Assert.Equal(0.25f, bgm.volume, 3);
+		EngineHost.RunFrames(2);
+		Assert.Equal((0.5f, 0f), (bgm.volume, au.volumeFadAdd));
+
 		au.StopBGMFadOut(10);
 		EngineHost.RunFrames(5);
 		Assert.Equal(0.25f, bgm.volume, 3);
@@ -582,15 +604,13 @@ public class FrameworkTests
 		EngineHost.RunFrames(5);
 		Assert.False(bgm.isPlaying);
 		Assert.Null(au.nowPlayingBGM);
-
-		au.PlayBGMFadIn("bgm02", 4);
-		Assert.True(bgm.isPlaying && bgm.loop);
-		Assert.Equal(0f, bgm.volume);
-		EngineHost.RunFrames(2);
-		Assert.Equal(0.25f, bgm.volume, 3);
-		EngineHost.RunFrames(5);
-		Assert.Equal((0.5f, 0f), (bgm.volume, au.volumeFadAdd));
+		au.PlayBGM("bgm01", 0);		// full volume again after a fade-out
+		Assert.Equal(0.5f, bgm.volume);
+		au.PlayBGMFadIn("bgm01", 0);		// no fade: plays at once
+		Assert.True(bgm.isPlaying);
 		au.StopBGMFadOut(0);
+		Assert.False(bgm.isPlaying);
+		au.PlayBGMFadIn(" ", 4);
 		Assert.False(bgm.isPlaying);
 	}
 
