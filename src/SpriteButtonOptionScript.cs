@@ -18,7 +18,8 @@ public class SpriteButtonOptionScript : MonoBehaviour {
 		Animator animOpt = goOptionCanvas.GetComponent<Animator>();
 		if (animOpt != null)
 		{
-			animOpt.SetInteger("On", 1);
+			// スライダーを現在の音量にして開く
+			FindObjectOfType<GameTitleControllerScript>().OpenOptionCanvas();
 		}
 	}
 }
