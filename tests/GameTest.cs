@@ -7,7 +7,7 @@ using System.Reflection;
 using UnityEngine;
 
 
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
 
@@ -35,6 +35,12 @@ public abstract class GameTest
 		SetStatic(typeof(GameTitleControllerScript), "gameLogoState", 0);
 		SetStatic(typeof(title_btn_start1), "createFlag", false);
 		EngineHost.Boot("game_title");
+	}
+
+	public void Dispose()
+	{
+		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		if (Directory.Exists(EngineHost.persistentDataPath)) Directory.Delete(EngineHost.persistentDataPath, true);
 	}
 
 	static void SetStatic(Type type, string field, object value)
