@@ -223,7 +223,7 @@ public static class FrameworkExample
 	}
 
 	// Writes big-endian numbers and strings with ConnectWrite and ConnectWriteString.
-	class Writer
+	public class Writer
 	{
 		public byte[] buf = new byte[4096];
 		public int pos;
@@ -234,13 +234,13 @@ public static class FrameworkExample
 		public byte[] ToArray() { return buf.AsSpan(0, pos).ToArray(); }
 	}
 
-	class Window : BelraLor_Message
+	public class Window : BelraLor_Message
 	{
 		// true: not a code of the game's own, so the built-in % codes run
 		public override bool checkCustomScript(bool goNext) { return true; }
 	}
 
-	class Eventer : BelraLor_Event
+	public class Eventer : BelraLor_Event
 	{
 		BelraLor_Message win;
 
@@ -254,7 +254,7 @@ public static class FrameworkExample
 		}
 	}
 
-	class Choices : BelraLor_SelectList
+	public class Choices : BelraLor_SelectList
 	{
 		public override void drawButton(int drawnum, string[] names, int[] posX, int[] posFlag, int x, int y, int w, int h, bool touchFlag)
 		{

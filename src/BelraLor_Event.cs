@@ -574,7 +574,7 @@ public abstract class BelraLor_Event
 
 	public virtual int getDeep(int evtNumber)
 	{
-		return subBlockDeep[playingNumber];
+		return subBlockDeep[evtNumber];
 	}
 
 	public int startSetEventer(string fileName, string jumpEventerName, int checkFlag)

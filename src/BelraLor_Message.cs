@@ -329,11 +329,8 @@ public abstract class BelraLor_Message
 
 	public virtual int getBackLogCount()
 	{
-		if (isActive)
-		{
-			return satBackLogCount + 1;
-		}
-		return satBackLogCount;
+		int n = allBackLogNumber < logMaxNumber ? allBackLogNumber : logMaxNumber;
+		return isActive ? n + 1 : n;
 	}
 
 	public virtual string getBackLogTitle(int backNumber)
@@ -678,7 +675,9 @@ public abstract class BelraLor_Message
 	{
 		if (nowLineSize + g.stringWidth(checkingMozi, fontSize) > lineSizeMax)
 		{
+			string mozi = checkingMozi;
 			lineReturn(procCount, analyzeOnly);
+			checkingMozi = mozi;
 		}
 		if (!analyzeOnly)
 		{
@@ -839,7 +838,10 @@ public abstract class BelraLor_Message
 		checkingMozi = string.Empty;
 		int num3 = nowLineNumber;
 		int num4 = checkCount;
+		bool nextWait = goNextWait, colorChange = isColorChange;
 		messageAnalyze(-2, false, false, true);
+		goNextWait = nextWait;
+		isColorChange = colorChange;
 		num2 = 0;
 		for (; num2 < rowMax; num2++)
 		{
@@ -871,7 +873,7 @@ public abstract class BelraLor_Message
 			for (int i = 0; i < 5; i++)
 			{
 				vibPos[num2][i][0] = back_vibPos[num2][i][0];
-				vibPos[num2][i][0] = back_vibPos[num2][i][0];
+				vibPos[num2][i][1] = back_vibPos[num2][i][1];
 			}
 		}
 		num2 = 0;
@@ -952,17 +954,17 @@ public abstract class BelraLor_Message
 		string text = default(string);
 		int num = g.fontSize;
 		g.setFont(fontSize);
-		text = ((length >= dispstring[dispLine].Length) ? dispstring[dispLine].Substring(vibDrawCount) : dispstring[dispLine].Substring(vibDrawCount, length));
+		text = ((length >= dispstring[dispLine].Length) ? dispstring[dispLine].Substring(vibDrawCount) : dispstring[dispLine].Substring(vibDrawCount, length - vibDrawCount));
 		vibDrawW = g.stringWidth(text, fontSize);
 		if (vibDrawW > 0)
 		{
 			if (vib)
 			{
-				g.drawString(dispstring[dispLine], getDrawX(dispLine) + vibDrawX + UnityEngine.Random.Range(0, 100) % 2, getDrawY(dispLine) + UnityEngine.Random.Range(0, 100) % 2, g.LEFT | g.TOP);
+				g.drawString(text, getDrawX(dispLine) + vibDrawX + UnityEngine.Random.Range(0, 100) % 2, getDrawY(dispLine) + UnityEngine.Random.Range(0, 100) % 2, g.LEFT | g.TOP);
 			}
 			else
 			{
-				g.drawString(dispstring[dispLine], getDrawX(dispLine) + vibDrawX, getDrawY(dispLine), g.LEFT | g.TOP);
+				g.drawString(text, getDrawX(dispLine) + vibDrawX, getDrawY(dispLine), g.LEFT | g.TOP);
 			}
 		}
 		vibDrawX += vibDrawW;
@@ -978,11 +980,12 @@ public abstract class BelraLor_Message
 		}
 		int num = g.fontSize;
 		g.setFont(fontSize);
-		for (int i = 0; i < rowMax; i++)
+		string[] lines = getBackLog(backNumber);
+		for (int i = 0; i < rowMax && i < lines.Length; i++)
 		{
-			if (Strcmp(backLog[backNumber - 1][i], string.Empty))
+			if (Strcmp(lines[i], string.Empty))
 			{
-				g.drawString(backLog[backNumber - 1][i], getDrawX(i) + addX, getDrawY(i) + addY, g.LEFT | g.TOP);
+				g.drawString(lines[i], getDrawX(i) + addX, getDrawY(i) + addY, g.LEFT | g.TOP);
 			}
 		}
 		g.setFont(num);

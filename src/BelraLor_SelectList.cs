@@ -561,7 +561,6 @@ public abstract class BelraLor_SelectList
 
     public virtual int getNames(string[] names, int num)
     {
-        names = new string[this.itemNumber];
         for (int i = 0; i < this.itemNumber; i++)
         {
             names[i] = this.name_f[i][num];
@@ -571,7 +570,6 @@ public abstract class BelraLor_SelectList
 
     public virtual int getDatas(int[] datas, int num)
     {
-        datas = new int[this.itemNumber];
         for (int i = 0; i < this.itemNumber; i++)
         {
             datas[i] = this.data[i][num];
