@@ -873,7 +873,7 @@ public abstract class BelraLor_Message
 			for (int i = 0; i < 5; i++)
 			{
 				vibPos[num2][i][0] = back_vibPos[num2][i][0];
-				vibPos[num2][i][1] = back_vibPos[num2][i][1];
+				vibPos[num2][i][0] = back_vibPos[num2][i][0];
 			}
 		}
 		num2 = 0;

@@ -77,6 +77,12 @@ public class FrameworkPartsTests
 		for (int i = 0; i < 20 && w.isActive; i++) w.messageProc(1, w.isMessageWaiting());
 		Assert.False(w.isActive);
 		Assert.Equal(new[] { "next@40,860" }, Labels(w.drawMessage));		// the window stays up
+		Talk(w, "", "x%vsab%vey");		// %v: each part drawn on its own, the middle one shaking
+		Assert.Equal(new[] { "x", "ab", "y" }, Labels(w.drawMessage).Select(s => s.Split('@')[0]));
+		var v = NewWindow();		// part-way through a shaking part
+		v.setMessage("", "x%vsab%vey");
+		for (int i = 0; i < 2; i++) v.messageProc(1, false);
+		Assert.Equal(new[] { "x", "a" }, Labels(v.drawMessage).Select(s => s.Split('@')[0]));
 	}
 
 	[Fact]
@@ -102,6 +108,9 @@ public class FrameworkPartsTests
 		w.messageProc(1, false);		// %S: the rest up to the wait at once
 		Assert.Equal("abcdef", w.dispstring[0]);
 		w.messageProc(1, true);
+		w.setMessage("", "a%is:2:b%rcd%ie%w");		// a tap goes on past a line return to the wait; a colour runs on across it
+		w.messageProc(1, true);
+		Assert.Equal(new[] { "a@40,860", "b@54,860#FF4040", "cd@40,896#FF4040" }, Labels(w.drawMessage));
 
 		Talk(w, "t", "x%F");		// %F: the window closes at the end
 		Assert.True(!w.isActive && !w.isDraw && w.title == "");
@@ -137,6 +146,8 @@ public class FrameworkPartsTests
 		Assert.Null(w.getBackLog(4));		// past the log's size
 		Talk(w, "D", "d1");		// the oldest goes
 		Assert.Equal(new[] { new[] { "d1" }, new[] { "c1" }, new[] { "b1" } }, new[] { w.getBackLog(1), w.getBackLog(2), w.getBackLog(3) });
+		Assert.Equal(3, w.getBackLogCount());		// full: the log's size
+		Assert.Equal(new[] { "c1@45,867" }, Labels(() => w.drawBackMessage(2, 5, 7)).Select(s => s.Split('#')[0]));
 
 		// each page's title, newest first, up to 3: C, B, the untitled one
 		Assert.Equal(3, w.backTalkCount);
@@ -219,6 +230,10 @@ public class FrameworkPartsTests
 		Assert.True(l.changeItem(1, 3));
 		Assert.Equal(("ZDCAE", 1, 4), (Names(l), l.getData(3, 0), l.getData(1, 0)));
 		Assert.False(l.changeItem(0, 5));
+		string[] names = new string[5];
+		int[] datas = new int[5];
+		Assert.Equal((5, 5), (l.getNames(names, 0), l.getDatas(datas, 0)));
+		Assert.Equal(("ZDCAE", "4,3,1,0"), (string.Concat(names), string.Join(",", datas.Skip(1))));		// the caller's arrays filled
 
 		Down(gs, 10, 150);		// the cursor on the last item, E
 		l.checkTouchSelect(gs);
@@ -461,7 +476,7 @@ public class FrameworkPartsTests
 			ev.openEventFile("f", EventFile(
 				("main", new object[] { E.EV_START_EVENT, "", "side", 9, E.EV_START_EVENT, "r", "res", 0,
 					E.EV_START_SUB_EVENT, "", "sub", 0, E.EV_START_SUB_EVENT, "", "sub", 0, E.EV_CHANGE_EVENT, "", "next", 0, E.EV_SET_INT, 42, 1L }),
-				("sub", new object[] { E.EV_ADD_INT, 40, 1L, 0L, 99L, E.EV_WAIT, 1, E.EV_FINISH }),
+				("sub", new object[] { E.EV_CALL_BLOCK, (byte)1, 0, E.EV_FINISH, Block, E.EV_ADD_INT, 40, 1L, 0L, 99L, E.EV_WAIT, 1, E.EV_BACK_BLOCK }),
 				("side", new object[] { E.EV_SET_INT, 42, 1L, E.EV_FINISH }),
 				("next", new object[] { E.EV_SET_INT, 41, 1L, E.EV_FINISH })));
 			Assert.Equal(-1, ev.setEventer("f", "none"));
@@ -469,6 +484,7 @@ public class FrameworkPartsTests
 			Assert.Equal(3, ev.playAll());		// main starts res (from Resources) and sub, which run in the frame
 			Assert.Equal(new[] { "main", "res", "sub" }, Enumerable.Range(0, 3).Select(ev.getEventerName));
 			Assert.Equal((2, 1, 1), (ev.nowSubEvent, t[40], t[43]));
+			Assert.Equal((0, 1), (ev.getDeep(0), ev.getDeep(2)));		// sub waits in the block it called
 			Assert.Equal(2, ev.playAll(1 << 1));		// res left out; main waits for sub
 			Assert.Equal(3, ev.playAll());		// sub ends
 			Assert.Equal((2, -1, 2, 0), (ev.getPlayingCount(), ev.nowSubEvent, t[43], t[41]));
