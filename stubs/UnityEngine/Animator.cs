@@ -30,7 +30,6 @@ namespace UnityEngine
 	public struct AnimatorStateInfo
 	{
 		public int shortNameHash { get; internal set; }
-		public float normalizedTime { get; internal set; }
 	}
 
 	public class Animator : Behaviour
@@ -43,7 +42,6 @@ namespace UnityEngine
 		AnimationClip playing;
 		float playTime;
 		int stateHash;
-		float stateTime;
 
 		public static int StringToHash(string name) { unchecked { int h = 17; foreach (char c in name) h = h * 31 + c; return h; } }
 
@@ -84,7 +82,7 @@ namespace UnityEngine
 		{
 			if (!states.TryGetValue(stateNameHash, out var s)) return;
 			stateHash = stateNameHash;
-			stateTime = normalizedTime * s.clip.length;
+			float stateTime = normalizedTime * s.clip.length;
 			var key = s.clip.keys.LastOrDefault(k => k.set != null && k.time <= stateTime + 1e-4f);
 			key.set?.Invoke();
 		}
@@ -113,7 +111,7 @@ namespace UnityEngine
 				if (playing == clip && to >= clip.length) playing = null;
 			}
 			if (states.TryGetValue(stateHash, out var s)) {
-				var info = new AnimatorStateInfo { shortNameHash = stateHash, normalizedTime = s.clip.length > 0 ? stateTime / s.clip.length : 0 };
+				var info = new AnimatorStateInfo { shortNameHash = stateHash };
 				foreach (var b in s.behaviours) b.OnStateUpdate(this, info, 0);
 			}
 		}

@@ -277,10 +277,7 @@ namespace UnityEngine
 
 		public static void Save() { File.WriteAllLines(FilePath, values.Select(kv => kv.Key + "\t" + kv.Value)); }
 		public static int GetInt(string key, int defaultValue) { return values.TryGetValue(key, out var v) ? int.Parse(v) : defaultValue; }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static void SetInt(string key, int value) { values[key] = value.ToString(); }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteAll() { values.Clear(); }
 	}
 }
 

@@ -29,8 +29,6 @@ namespace UnityEngine.UI
 	public class Slider : Behaviour
 	{
 		float v;
-		public float minValue { get; set; } = 0f;
-		public float maxValue { get; set; } = 1f;
-		public float value { get { return v; } set { v = Mathf.Clamp(value, minValue, maxValue); } }
+		public float value { get { return v; } set { v = Mathf.Clamp(value, 0f, 1f); } }
 	}
 }
