@@ -467,11 +467,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F14_EventersStartChangeAndWaitForSubEvents()
 	{
-		string dir = Path.Combine(Path.GetTempPath(), "belralor-tests", Guid.NewGuid().ToString("N")), old = EngineHost.resourcePath;
-		Directory.CreateDirectory(Path.Combine(dir, "bin"));
-		File.WriteAllBytes(Path.Combine(dir, "bin", "r.bytes"), EventFile(("res", new object[] { E.EV_ADD_INT, 43, 1L, 0L, 99L, 300, E.EV_BACK_BLOCK })));
-		EngineHost.resourcePath = dir;
-		try {
+		FrameworkTests.WithResources(() => {
 			var ev = NewEventer(4, out int[] t, out _, out _);
 			ev.openEventFile("f", EventFile(
 				("main", new object[] { E.EV_START_EVENT, "", "side", 9, E.EV_START_EVENT, "r", "res", 0,
@@ -493,9 +489,6 @@ public class FrameworkPartsTests
 			Assert.Equal(new[] { false, true, false, false }, ev.isEventActive);
 			ev.deleteAllEventer();		// r, loaded for res, is let go; f, opened by the caller, stays
 			Assert.Equal(1, ev.openEventFile("x", new byte[0]));
-		} finally {
-			EngineHost.resourcePath = old;
-			Directory.Delete(dir, true);
-		}
+		}, ("bin/r.bytes", EventFile(("res", new object[] { E.EV_ADD_INT, 43, 1L, 0L, 99L, 300, E.EV_BACK_BLOCK }))));
 	}
 }

@@ -20,7 +20,7 @@ public class FrameworkTests
 	}
 
 	/// <summary>Runs the test with EngineHost.resourcePath on a fresh folder holding the given files (path without extension → bytes).</summary>
-	static void WithResources(Action test, params (string file, byte[] data)[] files)
+	internal static void WithResources(Action test, params (string file, byte[] data)[] files)
 	{
 		string dir = FreshDir(), old = EngineHost.resourcePath;
 		foreach (var f in files) {

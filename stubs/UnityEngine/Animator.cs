@@ -38,7 +38,7 @@ namespace UnityEngine
 		readonly Dictionary<string, int> ints = new Dictionary<string, int>();
 		readonly HashSet<string> triggers = new HashSet<string>();
 		readonly Dictionary<string, AnimationClip> clips = new Dictionary<string, AnimationClip>();
-		readonly Dictionary<int, (string name, AnimationClip clip, StateMachineBehaviour[] behaviours)> states = new Dictionary<int, (string, AnimationClip, StateMachineBehaviour[])>();
+		readonly Dictionary<int, (AnimationClip clip, StateMachineBehaviour[] behaviours)> states = new Dictionary<int, (AnimationClip, StateMachineBehaviour[])>();
 		AnimationClip playing;
 		float playTime;
 		int stateHash;
@@ -53,7 +53,7 @@ namespace UnityEngine
 		public void SetState(string stateName, AnimationClip clip, params StateMachineBehaviour[] behaviours)
 		{
 			stateHash = StringToHash(stateName);
-			states[stateHash] = (stateName, clip, behaviours);
+			states[stateHash] = (clip, behaviours);
 		}
 
 		public void SetTrigger(string name)
@@ -98,9 +98,8 @@ namespace UnityEngine
 		{
 			if (playing != null) {
 				var clip = playing;
-				float from = playTime;
+				float from = playTime;		// -1 on the clip's first frame, so keys at 0 fire
 				float to = Math.Max(playTime, 0f) + speed * deltaTime;
-				if (playTime < 0f) from = -1f;
 				playTime = to;
 				foreach (var k in clip.keys.ToArray()) {
 					if (k.time > from && k.time <= to && playing == clip) {

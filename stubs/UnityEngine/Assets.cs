@@ -90,7 +90,7 @@ namespace UnityEngine
 		/// <summary>"path.bytes" as a TextAsset, "path.png" as a Texture2D, null when neither exists.</summary>
 		public static Object Load(string path)
 		{
-			string file = Path.Combine(Application.resourcePath, path);
+			string file = Path.Combine(EngineHost.resourcePath, path);
 			if (File.Exists(file + ".bytes")) {
 				return new TextAsset { name = Path.GetFileName(path), bytes = File.ReadAllBytes(file + ".bytes") };
 			}

@@ -242,7 +242,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string persistentDataPath { get { Directory.CreateDirectory(EngineHost.persistentDataPath); return EngineHost.persistentDataPath; } }
-		internal static string resourcePath { get { return EngineHost.resourcePath; } }
 
 		public static void Quit()
 		{

@@ -58,7 +58,6 @@ namespace UnityEngine
 	public class GUIContent
 	{
 		public string text { get; set; }
-		public GUIContent() : this("") { }
 		public GUIContent(string text) { this.text = text; }
 	}
 
