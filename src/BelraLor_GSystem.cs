@@ -300,9 +300,10 @@ public class BelraLor_GSystem {
     }
     /*----------------------------------------------------------------------------*/
     public String strSwap(String baseString, String swapString, String setString) {
-        int strPos;
-        while (0 <= (strPos = baseString.IndexOf(swapString))) {
+        int strPos = 0;
+        while (0 <= (strPos = baseString.IndexOf(swapString, strPos))) {
             baseString = baseString.Substring(0, strPos) + setString + baseString.Substring(strPos + swapString.Length);
+            strPos += setString.Length;
         }
         return baseString;
     }

@@ -676,7 +676,11 @@ public abstract class BelraLor_Message
 		if (nowLineSize + g.stringWidth(checkingMozi, fontSize) > lineSizeMax)
 		{
 			string mozi = checkingMozi;
+			int num = checkCount;
+			// The new row's look-ahead starts at the wrapping character ("%%" takes two).
+			checkCount -= Strcmp(mozi, "%") ? 1 : 2;
 			lineReturn(procCount, analyzeOnly);
+			checkCount = num;
 			checkingMozi = mozi;
 		}
 		if (!analyzeOnly)
@@ -762,6 +766,11 @@ public abstract class BelraLor_Message
 				vibCount[rowMax - 1] = 0;
 				dispstring[rowMax] = string.Empty;
 				addDrawY = lineSize / 2;
+			}
+			else
+			{
+				// The look-ahead puts what follows a wrap on the last row on the spare row.
+				nowLineNumber++;
 			}
 		}
 		else
@@ -981,7 +990,7 @@ public abstract class BelraLor_Message
 		int num = g.fontSize;
 		g.setFont(fontSize);
 		string[] lines = getBackLog(backNumber);
-		for (int i = 0; i < rowMax && i < lines.Length; i++)
+		for (int i = 0; lines != null && i < rowMax && i < lines.Length; i++)
 		{
 			if (Strcmp(lines[i], string.Empty))
 			{

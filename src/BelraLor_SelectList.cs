@@ -689,7 +689,7 @@ public abstract class BelraLor_SelectList
                 // centre it lands on: above pages up, below pages down.
                 if (this.allRow > this.row && this.pageDrugger < 0 && this.pinchDrugger < 0 && this.isActive && gSys.checkTouchRect(this.pointX + this.listWidth, this.pointY, this.pinchWidth, this.listHeight))
                 {
-                    int num3 = this.getPinchY() + this.getPinchHeight() / 2;
+                    int num3 = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
                     this.pageDrugger = gSys.ctPP;
                     if (gSys.ppEy[gSys.ctPP] < num3)
                     {
@@ -710,7 +710,7 @@ public abstract class BelraLor_SelectList
                         // centre.
                         if (this.pageDrugTimer == 0 || this.pageDrugTimer > (int)((float)gSys.fps * 0.5f))
                         {
-                            int num4 = this.getPinchY() + this.getPinchHeight() / 2;
+                            int num4 = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
                             if (this.pageUpDown == 1)
                             {
                                 if (gSys.ppEy[gSys.ctPP] < num4)
@@ -882,11 +882,11 @@ public abstract class BelraLor_SelectList
     {
         int num = this.dispRow;
         this.dispRow += count;
-        if (this.dispRow < 0) {
-            this.dispRow = 0;
-        }
         if (this.dispRow > (this.itemNumber + this.column - 1) / this.column - this.row) {
             this.dispRow = (this.itemNumber + this.column - 1) / this.column - this.row;
+        }
+        if (this.dispRow < 0) {
+            this.dispRow = 0;
         }
         this.cursorY += this.dispRow - num;
         if (this.cursorY * this.column + this.cursorX >= this.itemNumber) {

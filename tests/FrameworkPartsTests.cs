@@ -93,6 +93,14 @@ public class FrameworkPartsTests
 		Talk(w, "", "あいうえお");
 		Assert.Equal("あいう", w.dispstring[0]);
 		Assert.EndsWith("えお", w.dispstring[1]);
+		var t = NewWindow();		// ten characters wide: each row logged as shown, from the character that wrapped
+		t.setLineSizeMax(140);
+		t.setBackLog(1);
+		Talk(t, "t", "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789abcd");
+		Assert.Equal(new[] { "ABCDEFGHIJ", "KLMNOPQRST", "UVWXYZ0123", "456789abcd" }, t.getBackLog(1));
+		t.setMessage("", "a%rb%r%hUVWXYZ0123%w456");		// a centred last row that wraps: centred on its own width
+		t.messageProc(0, false);
+		Assert.Equal("UVWXYZ0123@200,932", Labels(t.drawMessage)[2]);
 
 		Talk(w, "", "1%r2%r3%r4");		// a 4th line scrolls the rows up
 		Assert.Equal(new[] { "2", "3", "4" }, w.dispstring.Take(3));
@@ -136,6 +144,7 @@ public class FrameworkPartsTests
 		Assert.Equal(new[] { "a1", "a2", "a3" }, w.getBackLog(1));
 		Assert.Equal(("A", 1), (w.getBackLogTitle(1), w.getBackLogCount()));
 		Assert.Equal(new[] { "a1@45,867", "a2@45,903", "a3@45,939" }, Labels(() => w.drawBackMessage(1, 5, 7)).Select(s => s.Split('#')[0]));
+		Assert.Empty(Labels(() => w.drawBackMessage(2, 5, 7)));		// not logged yet
 
 		Talk(w, "", "untitled");		// no title: not logged
 		Assert.Equal(new[] { " " }, w.getBackLog(0));
@@ -288,6 +297,21 @@ public class FrameworkPartsTests
 		Up(gs, 60, 5);
 		frames(1);
 		Assert.Equal(0, l.getRectData(4).top);
+
+		l.setPosition(40, 300);		// moved down the screen, at row 2: the strip above the thumb still pages up
+		l.listMove(-2);
+		Down(gs, 100, 305);
+		l.proc(gs);
+		Up(gs, 100, 305);
+		frames(1);
+		Assert.Equal(300, l.getRectData(0).top);
+
+		var s = new FrameworkExample.Choices();		// fewer rows of items than shown: the top stays at row 0
+		s.fastInit(2, 1, 1);
+		s.entryItem(-1, "a");
+		s.entryItem(-1, "b");
+		s.listMove(1);
+		Assert.Equal(0, s.getRectData(0).top);
 	}
 
 	[Fact]
