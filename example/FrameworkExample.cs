@@ -1,4 +1,4 @@
-// The BelraLor framework's example: see issue "A short example of the BelraLor framework".
+// The BelraLor framework's example, for a caller of the framework to start from.
 // It does the caller's part of each piece and prints what happens: a resource archive, a message
 // window, an event with a talk, a flag, a variable and a select list, and an animation. The window
 // and the list draw through a BelraLor_Graphics, which the stand-in records in GUI.drawLog.

@@ -127,8 +127,9 @@ public static class Scenes
 		var stop = Make("ButtonStop", canvas).AddComponent<ButtonStop>();
 		stop.goCanvasStop = Make("CanvasStop");
 		stop.goCanvasStop.AddComponent<Canvas>();
-		Make("ButtonRetry", stop.goCanvasStop).AddComponent<ButtonRetryScript>();
-		Make("ButtonTitle", stop.goCanvasStop).AddComponent<ButtonTitleScript>();
+		// the pause canvas's buttons: their button events call GameMain's RetryGameScreen and ReturnTitleScreen
+		Make("ButtonRetry", stop.goCanvasStop);
+		Make("ButtonTitle", stop.goCanvasStop);
 		stop.goCanvasStop.SetActive(false);
 	}
 

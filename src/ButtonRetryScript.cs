@@ -1,6 +1,6 @@
 /*
- * Retry button that registers with GameManager and loads "game_main" on click with the time scale
- * reset, ignoring clicks while a scene fade is running.
+ * Retry button that registers with GameManager and loads "game_main" on click, ignoring clicks
+ * while a scene fade is running.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -21,8 +21,6 @@ public class ButtonRetryScript : MonoBehaviour {
 		if (SceneChangeManager.Instance.isFade())
 		{ return; }
 
-		// ポーズ中(timeScale 0)から抜ける時も時間を戻す
-		Time.timeScale = 1.0f;
 		SceneChangeManager.Instance.changeScene("game_main", -1);
     }
 }

@@ -1,6 +1,6 @@
 /*
- * Title button that registers with GameManager and loads "game_title" on click with the time scale
- * reset, ignoring clicks while a scene fade is running.
+ * Title button that registers with GameManager and loads "game_title" on click, ignoring clicks
+ * while a scene fade is running.
  */
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -21,8 +21,6 @@ public class ButtonTitleScript : MonoBehaviour {
 		if (SceneChangeManager.Instance.isFade())
 		{ return; }
 
-		// ポーズ中(timeScale 0)から抜ける時も時間を戻す
-		Time.timeScale = 1.0f;
 		SceneChangeManager.Instance.changeScene("game_title", -1);
     }
 

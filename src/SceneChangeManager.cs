@@ -38,6 +38,7 @@ public class SceneChangeManager : SingletonMonoBehaviour<SceneChangeManager> {
 
 	/// <summary>
 	/// 黒でフェードしてシーンを切り替える interval 0以下は標準時間
+	/// フェード中は先に始まった切り替えを優先し、何もしない
 	/// </summary>
 	public void changeScene (string sceneName, float interval)
 	{
@@ -46,6 +47,9 @@ public class SceneChangeManager : SingletonMonoBehaviour<SceneChangeManager> {
 
 	public void changeScene (string sceneName, float interval, Color color)
 	{
+		if (fadeFlag) {
+			return;
+		}
 		if (interval <= 0) {
 			interval = DEF_INTERVAL;
 		}

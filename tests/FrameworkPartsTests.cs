@@ -1,5 +1,5 @@
-// Tests of the BelraLor message window (F12), select list (F13) and event interpreter (F14), one per
-// job of ../shared/JOBS.md, then the rules those jobs rest on. They join the abstract classes as a
+// Tests of the BelraLor message window (F12), select list (F13) and event interpreter (F14): each
+// part as a caller uses it, then the rules it rests on. They join the abstract classes as a
 // caller does, through the framework example's subclasses (FrameworkExample.Window, .Choices,
 // .Eventer, and its Writer for event files).
 using System;

@@ -1,5 +1,6 @@
-// Tests of the BelraLor framework (src/BelraLor_*.cs): one per job of ../shared/JOBS.md (F-jobs),
-// then the rules and error paths those jobs rest on.
+// Tests of the BelraLor framework (src/BelraLor_*.cs) through its public calls: resource archives
+// and images, byte and text helpers, touch, keys, save files, flags, AES, sprites, debug drawing,
+// objects, animation and audio, then the rules and error paths they rest on.
 using System;
 using System.IO;
 using System.Linq;

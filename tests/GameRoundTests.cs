@@ -1,6 +1,6 @@
-// Tests of a round in game_main (GameMainController, ButtonStop, the leave buttons, the arm, body
-// and pan hooks, the shell crack pose), played through the example's scenes: G5, G6, G7, G12, G13
-// of ../shared/JOBS.md, then the rules those jobs rest on.
+// Tests of a round in game_main (GameMainController, ButtonStop, the pause screen's exits, the arm, body
+// and pan hooks, the shell crack pose), played through the example's scenes (G5, G6, G7, G12, G13),
+// then the rules a round rests on.
 using System;
 using System.IO;
 using System.Linq;
@@ -299,39 +299,36 @@ public class GameRoundTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 	}
 
-	// G7: the pause canvas's retry and title buttons, and GameMainController's RetryGameScreen and
-	// ReturnTitleScreen, leave with time running again (all ignored during a fade); a retry is a fresh
-	// round with the other manual image.
+	// G7: the pause screen's Retry and Title (their button events call GameMainController's
+	// RetryGameScreen and ReturnTitleScreen) leave with time running again (ignored during a fade); a
+	// retry is a fresh round with the other manual image. Pressed just after the fourth hit, Title
+	// stands over the round's own change to game_result. (The result and collection screens'
+	// ButtonRetryScript and ButtonTitleScript are pressed in the G4 test.)
 	[Fact]
 	public void LeavingARoundRestoresTime()
 	{
 		StartRound();
 		Attack(true);
 		Click("Canvas/ButtonStop", "OnClick");
-		Click("CanvasStop/ButtonRetry", "OnClick");
-		Click("CanvasStop/ButtonTitle", "OnClick");	// fading out: ignored
+		Click("GameMain", "RetryGameScreen");
+		Click("GameMain", "ReturnTitleScreen");	// fading out: ignored
 		WaitScene("game_main");
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal("0", Get<Text>("Canvas/ScoreText").text);
 		Assert.Equal(new Vector2(480, 800), Get<GameMainController>("GameMain").goGaomeStartImage.GetComponent<Image>().size);	// GameManualImage02
 		Tap(); Frames(31);
 		Click("Canvas/ButtonStop", "OnClick");
-		Click("CanvasStop/ButtonTitle", "OnClick");
-		Click("CanvasStop/ButtonRetry", "OnClick");	// fading out: ignored
+		Click("GameMain", "ReturnTitleScreen");
+		Click("GameMain", "RetryGameScreen");	// ignored
 		WaitScene("game_title");
 		Assert.Equal(1f, Time.timeScale);
 
 		StartRound();
-		Click("Canvas/ButtonStop", "OnClickPause");
-		Click("GameMain", "RetryGameScreen");
-		Assert.Equal(1f, Time.timeScale);
-		Click("Canvas/ButtonStop", "OnClickPause");
-		Click("GameMain", "ReturnTitleScreen");	// fading out: ignored
-		Assert.Equal(0f, Time.timeScale);
-		WaitScene("game_main");
-		Click("GameMain", "ReturnTitleScreen");
-		Assert.Equal(1f, Time.timeScale);
-		WaitScene("game_title");
+		for (int i = 0; i < 4; i++) Attack(false);
+		Click("Canvas/ButtonStop", "OnClick");
+		string s = Run(() => { Click("GameMain", "ReturnTitleScreen"); WaitScene("game_title"); Frames(120); });
+		Assert.Equal(("game_title", 1f), (EngineHost.activeScene, Time.timeScale));
+		Assert.Contains("[ad] hide MediumRectangle at Center", s);
 	}
 
 	// G12: the arm's impact hooks play se06 (phase 0), se07 (other phases) or se16 (charged) and dip

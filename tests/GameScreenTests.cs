@@ -1,5 +1,5 @@
 // Tests of the game's screens around the round (title, options, quit dialog, scene changes, result,
-// share, collection, ads, saved data, managers kept across loads): one per job of ../shared/JOBS.md
+// share, collection, ads, saved data, managers kept across loads): each screen as a player uses it
 // (G1-G4, G8-G11, G14), played through the example's scenes.
 using System;
 using System.Diagnostics;

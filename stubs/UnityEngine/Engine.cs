@@ -212,16 +212,14 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 		public static float deltaTime { get; private set; }
 		public static float unscaledDeltaTime { get; private set; }
-		public static float time { get; private set; }
 		public static float realtimeSinceStartup { get; private set; }
 
-		internal static void Reset() { timeScale = 1f; deltaTime = unscaledDeltaTime = time = realtimeSinceStartup = 0f; }
+		internal static void Reset() { timeScale = 1f; deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0f; }
 
 		internal static void Advance()
 		{
 			unscaledDeltaTime = Step;
 			deltaTime = Step * timeScale;
-			time += deltaTime;
 			realtimeSinceStartup += Step;
 		}
 	}

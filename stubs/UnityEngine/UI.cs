@@ -16,7 +16,7 @@ namespace UnityEngine.UI
 	public class Image : Behaviour
 	{
 		public Sprite sprite { get; set; }
-		/// <summary>The image's size, in pixels.</summary>
+		/// <summary>HOST-SIDE, not Unity: the image's size, in pixels.</summary>
 		public Vector2 size { get; set; }
 		public void SetNativeSize() { if (sprite != null) size = new Vector2(sprite.rect.width, sprite.rect.height); }
 	}
