@@ -154,8 +154,10 @@ public class FrameworkTests
 
 		Assert.Equal("a+b+c", gs.strSwap("a--b--c", "--", "+"));
 		Assert.Equal("abc", gs.strSwap("abc", "x", "y"));
-		var swap = System.Threading.Tasks.Task.Run(() => gs.strSwap("a\nb", "\n", "\r\n"));		// the new text holds the searched one
-		Assert.True(swap.Wait(5000) && swap.Result == "a\r\nb");
+		string swapped = null;		// the new text holds the searched one
+		var swap = new System.Threading.Thread(() => swapped = gs.strSwap("a\nb", "\n", "\r\n")) { IsBackground = true };
+		swap.Start();
+		Assert.True(swap.Join(5000) && swapped == "a\r\nb");
 		Assert.Equal("あa  ", gs.addSpace("あa", 5));		// pads to Shift_JIS bytes, not characters
 		Assert.Equal("abcdef", gs.addSpace("abcdef", 3));
 		Assert.Equal("   42", gs.addSSpace(42, 5));
