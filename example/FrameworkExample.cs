@@ -16,24 +16,44 @@ public static class FrameworkExample
 	{
 		gs.allInit(60);
 		Archive();
-		var win = new Window();
-		win.fastInit(g, 3, 40, 860, 270, 36);	// 3 rows at (40, 860), centred on x 270, 36 px a row
-		int[] rgb = { 255, 255, 255, 0, 0, 0, 255, 64, 64 };	// colour 0 (the default) white, 2 red
-		for (int i = 0; i < rgb.Length; i++) win.setColor(i, rgb[i]);
+		var win = NewWindow();
 		Message(win);
 		Event(win);
 		Animation();
 	}
 
-	// 1. The archive layout setResourceData2 reads: the entry count (2), each name's length (1) and
-	// Shift_JIS bytes, the data size (4), each entry's place in the data and size (4 + 4), the data.
+	/// <summary>The window: 3 rows at (40, 860), centred on x 270, 36 px a row; colour 0 (the default) white, 2 red.</summary>
+	public static Window NewWindow()
+	{
+		var win = new Window();
+		win.fastInit(new BelraLor_Graphics(), 3, 40, 860, 270, 36);
+		int[] rgb = { 255, 255, 255, 0, 0, 0, 255, 64, 64 };
+		for (int i = 0; i < rgb.Length; i++) win.setColor(i, rgb[i]);
+		return win;
+	}
+
+	// 1. A resource archive of four entries, read back by name.
 	static void Archive()
 	{
 		Console.WriteLine("== 1. resource archive");
 		string[] names = { "event.evt", "anime.dat", "chara.png", "挨拶.txt" };
 		var note = new Writer();
 		note.Str("ようこそ、村へ");
-		byte[][] files = { EventFile(), AnimeData(), Texture2D.BlankPng(64, 32), note.ToArray() };
+		byte[] archive = NamedArchive(names, VillageEvent(), AnimeData(), Texture2D.BlankPng(64, 32), note.ToArray());
+		gs.setResourceData2(RES, archive);
+		Console.WriteLine("written: " + archive.Length + " bytes, read back: " + gs.resourceNumber[RES] + " entries");
+		foreach (string name in new[] { "挨拶.txt", "chara.png", "none.dat" }) {
+			int n = gs.getResouceDataNumber(RES, name);
+			byte[] data = n < 0 ? null : gs.getResourceDataBuffer(RES, n);
+			Console.Write("  " + name + ": number " + n + (data == null ? "" : ", " + data.Length + " bytes"));
+			Console.WriteLine(name.EndsWith(".txt") ? ", \"" + gs.ConnectReadString(data, 0) + "\"" : "");
+		}
+	}
+
+	/// <summary>The archive layout setResourceData2 reads: the entry count (2), each name's length (1)
+	/// and Shift_JIS bytes, the data size (4), each entry's place in the data and size (4 + 4), the data.</summary>
+	public static byte[] NamedArchive(string[] names, params byte[][] files)
+	{
 		var w = new Writer();
 		w.Num(names.Length, 2);
 		foreach (string name in names) {
@@ -49,14 +69,7 @@ public static class FrameworkExample
 			w.Num(files[i].Length, 4);
 		}
 		foreach (byte[] f in files) w.Bytes(f);
-		gs.setResourceData2(RES, w.ToArray());
-		Console.WriteLine("written: " + w.pos + " bytes, read back: " + gs.resourceNumber[RES] + " entries");
-		foreach (string name in new[] { "挨拶.txt", "chara.png", "none.dat" }) {
-			int n = gs.getResouceDataNumber(RES, name);
-			byte[] data = n < 0 ? null : gs.getResourceDataBuffer(RES, n);
-			Console.Write("  " + name + ": number " + n + (data == null ? "" : ", " + data.Length + " bytes"));
-			Console.WriteLine(name.EndsWith(".txt") ? ", \"" + gs.ConnectReadString(data, 0) + "\"" : "");
-		}
+		return w.ToArray();
 	}
 
 	static byte[] Entry(string name)
@@ -104,11 +117,9 @@ public static class FrameworkExample
 		return ((int)Math.Round(c * 255)).ToString("X2");
 	}
 
-	// 3. The event file layout setEventer reads: the eventer count (1), the names each ending in '\n',
-	// each eventer's place (4, counted as if the names were not there) and size (2); then for each
-	// eventer its block count (2), block addresses (2 each, from the start of its commands) and its
-	// commands (the number 2, then the arguments; strings are ConnectWriteString's).
-	static byte[] EventFile()
+	// 3. An event of one eventer, 村人, in three blocks; each command is its number (2), then its
+	// arguments (strings are ConnectWriteString's).
+	static byte[] VillageEvent()
 	{
 		var c = new Writer();
 		int[] block = new int[3];
@@ -128,14 +139,30 @@ public static class FrameworkExample
 		block[2] = c.pos;
 		c.Num(E.EV_TALK, 2); c.Str("村人"); c.Str("「%is:2:いいえ%ie」だね。またね。%w");
 		c.Num(E.EV_FINISH, 2);
+		return EventFile(("村人", block, c.ToArray()));
+	}
+
+	/// <summary>The event file layout setEventer reads: the eventer count (1), the names each ending in
+	/// '\n', each eventer's place (4, counted as if the names were not there) and size (2); then for
+	/// each eventer its block count (2), block addresses (2 each, from the start of its commands) and
+	/// its commands.</summary>
+	public static byte[] EventFile(params (string name, int[] blocks, byte[] code)[] eventers)
+	{
 		var f = new Writer();
-		f.Num(1, 1);
-		f.Bytes(gs.returnShiftJisBytes("村人\n"));
-		f.Num(1 + 6, 4);
-		f.Num(2 + 2 * block.Length + c.pos, 2);
-		f.Num(block.Length, 2);
-		foreach (int b in block) f.Num(b, 2);
-		f.Bytes(c.ToArray());
+		f.Num(eventers.Length, 1);
+		foreach (var ev in eventers) f.Bytes(gs.returnShiftJisBytes(ev.name + "\n"));
+		int place = 1 + 6 * eventers.Length;
+		foreach (var ev in eventers) {
+			int size = 2 + 2 * ev.blocks.Length + ev.code.Length;
+			f.Num(place, 4);
+			f.Num(size, 2);
+			place += size;
+		}
+		foreach (var ev in eventers) {
+			f.Num(ev.blocks.Length, 2);
+			foreach (int b in ev.blocks) f.Num(b, 2);
+			f.Bytes(ev.code);
+		}
 		return f.ToArray();
 	}
 

@@ -1,7 +1,7 @@
 // Tests of the BelraLor message window (F12), select list (F13) and event interpreter (F14): each
 // part as a caller uses it, then the rules it rests on. They join the abstract classes as a
 // caller does, through the framework example's subclasses (FrameworkExample.Window, .Choices,
-// .Eventer, and its Writer for event files).
+// .Eventer, NewWindow, and its Writer and EventFile for event files).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,13 +12,6 @@ using E = BelraLor_EventHeader;
 
 public class FrameworkPartsTests
 {
-	static BelraLor_GSystem NewSystem()
-	{
-		var gs = new BelraLor_GSystem();
-		gs.allInit(60);
-		return gs;
-	}
-
 	/// <summary>The labels drawn by draw, as "text@x,y" and the colour's hex when not white.</summary>
 	static string[] Labels(Action draw)
 	{
@@ -35,16 +28,6 @@ public class FrameworkPartsTests
 	static void Up(BelraLor_GSystem gs, int x, int y) { gs.touchesEnded(0, 1, x, y); gs.setClicked(); }
 
 	// ---------------------------------------------------------------- F12
-	/// <summary>The example's window: 3 rows at (40, 860), centred on x 270, 36 px a row; colour 2 red.</summary>
-	static FrameworkExample.Window NewWindow()
-	{
-		var w = new FrameworkExample.Window();
-		w.fastInit(new BelraLor_Graphics(), 3, 40, 860, 270, 36);
-		int[] rgb = { 255, 255, 255, 0, 0, 0, 255, 64, 64 };
-		for (int i = 0; i < rgb.Length; i++) w.setColor(i, rgb[i]);
-		return w;
-	}
-
 	/// <summary>Runs a whole message, tapping at each wait once it may be passed.</summary>
 	static void Talk(BelraLor_Message w, string title, string text)
 	{
@@ -55,7 +38,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F12_MessageTypesItsCodesWaitsForATapAndDraws()
 	{
-		var w = NewWindow();
+		var w = FrameworkExample.NewWindow();
 		w.setMessage("村人", "%hab%r%is:2:RED%ie=x%%%w%cnext%w");
 		Assert.True(w.isTalkStart());
 		Assert.False(w.isTalkStart());
@@ -79,7 +62,7 @@ public class FrameworkPartsTests
 		Assert.Equal(new[] { "next@40,860" }, Labels(w.drawMessage));		// the window stays up
 		Talk(w, "", "x%vsab%vey");		// %v: each part drawn on its own, the middle one shaking
 		Assert.Equal(new[] { "x", "ab", "y" }, Labels(w.drawMessage).Select(s => s.Split('@')[0]));
-		var v = NewWindow();		// part-way through a shaking part
+		var v = FrameworkExample.NewWindow();		// part-way through a shaking part
 		v.setMessage("", "x%vsab%vey");
 		for (int i = 0; i < 2; i++) v.messageProc(1, false);
 		Assert.Equal(new[] { "x", "a" }, Labels(v.drawMessage).Select(s => s.Split('@')[0]));
@@ -88,12 +71,12 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F12_MessageRules_WrapScrollSkipWaitCountFinishAndKill()
 	{
-		var w = NewWindow();
+		var w = FrameworkExample.NewWindow();
 		w.setLineSizeMax(100);		// 3 kana of 28 px
 		Talk(w, "", "あいうえお");
 		Assert.Equal("あいう", w.dispstring[0]);
 		Assert.EndsWith("えお", w.dispstring[1]);
-		var t = NewWindow();		// ten characters wide: each row logged as shown, from the character that wrapped
+		var t = FrameworkExample.NewWindow();		// ten characters wide: each row logged as shown, from the character that wrapped
 		t.setLineSizeMax(140);
 		t.setBackLog(1);
 		Talk(t, "t", "ABCDEFGHIJKLMNOPQRSTUVWXYZ0123456789abcd");
@@ -132,7 +115,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F12_BackLogKeepsPastMessagesAndBackTalkThePageTitles()
 	{
-		var w = NewWindow();
+		var w = FrameworkExample.NewWindow();
 		w.setBackLog(3);
 		w.setBackTalk(3);
 		w.setMessage("A", "a1%ra2%w%ca3");
@@ -188,7 +171,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F13_ListIsLaidOutTouchedAndChosen()
 	{
-		var gs = NewSystem();
+		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
 		l.fastInit(4, 1, 1);
 		foreach (string n in new[] { "A", "B", "C", "D" }) l.entryItem(-1, n);
@@ -217,7 +200,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F13_ItemsAreEnteredDeletedInsertedSortedAndSwapped()
 	{
-		var gs = NewSystem();
+		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
 		l.fastInit(5, 2, 1);
 		l.setRowColumn(5, 1);
@@ -254,7 +237,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F13_ListScrollsByDragWithInertiaThumbAndPage()
 	{
-		var gs = NewSystem();
+		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
 		l.fastInit(10, 1, 1);		// 3 rows of 50 x 30, 35 apart; the thumb strip is x 50 to 130
 		for (int i = 0; i < 10; i++) l.entryItem(-1, "i" + i);
@@ -317,7 +300,7 @@ public class FrameworkPartsTests
 	[Fact]
 	public void F13_SelectionSkipsDisabledItems_ExtraButtonsAndDrawHooks()
 	{
-		var gs = NewSystem();
+		var gs = FrameworkTests.NewSystem();
 		var l = new Hooks();
 		l.fastInit(10, 1, 1);
 		for (int i = 0; i < 5; i++) l.entryItem(-1, "" + (char)('A' + i));
@@ -364,14 +347,13 @@ public class FrameworkPartsTests
 	static readonly object Block = new object();
 
 	/// <summary>
-	/// An event file of the given eventers. In each eventer's code an int is written in 2 bytes, a long
-	/// in 4, a byte in 1, a string as ConnectWriteString does; Block starts the next block (block 0 is
-	/// the start).
+	/// An event file of the given eventers, in the example's layout. In each eventer's code an int is
+	/// written in 2 bytes, a long in 4, a byte in 1, a string as ConnectWriteString does; Block starts
+	/// the next block (block 0 is the start).
 	/// </summary>
 	static byte[] EventFile(params (string name, object[] code)[] eventers)
 	{
-		var data = new List<byte[]>();
-		foreach (var ev in eventers) {
+		return FrameworkExample.EventFile(eventers.Select(ev => {
 			var c = new FrameworkExample.Writer();
 			var blocks = new List<int> { 0 };
 			foreach (object o in ev.code) {
@@ -381,19 +363,8 @@ public class FrameworkPartsTests
 				else if (o is string s) c.Str(s);
 				else blocks.Add(c.pos);
 			}
-			var d = new FrameworkExample.Writer();
-			d.Num(blocks.Count, 2);
-			foreach (int at in blocks) d.Num(at, 2);
-			d.Bytes(c.ToArray());
-			data.Add(d.ToArray());
-		}
-		var f = new FrameworkExample.Writer();
-		f.Num(eventers.Length, 1);
-		foreach (var ev in eventers) f.Bytes(new BelraLor_GSystem().returnShiftJisBytes(ev.name + "\n"));
-		int place = 1 + 6 * eventers.Length;		// counted as if the names were not there
-		foreach (byte[] d in data) { f.Num(place, 4); f.Num(d.Length, 2); place += d.Length; }
-		foreach (byte[] d in data) f.Bytes(d);
-		return f.ToArray();
+			return (ev.name, blocks.ToArray(), c.ToArray());
+		}).ToArray());
 	}
 
 	/// <summary>The example's eventer, recording game commands: 300 and up stop the frame.</summary>
@@ -410,15 +381,15 @@ public class FrameworkPartsTests
 		t = new int[BelraLor_Header.INT_GT_LENGTH];
 		p = new int[8];
 		ef = new int[8];
-		ev.fastInit(NewSystem(), slots, t, p, ef, lists);
+		ev.fastInit(FrameworkTests.NewSystem(), slots, t, p, ef, lists);
 		return ev;
 	}
 
 	[Fact]
 	public void F14_EventTalksSetsAFlagAndAVariableAndBranchesOnAListChoice()
 	{
-		var gs = NewSystem();
-		var win = NewWindow();
+		var gs = FrameworkTests.NewSystem();
+		var win = FrameworkExample.NewWindow();
 		var list = new FrameworkExample.Choices();
 		list.fastInit(2, 1, 1);
 		var ev = NewEventer(4, out int[] t, out _, out _, win, list);

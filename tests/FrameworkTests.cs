@@ -48,30 +48,7 @@ public class FrameworkTests
 		return buf;
 	}
 
-	/// <summary>Archive, second format: count (2), count × (name length 1, Shift_JIS name), data size (4), count × (offset, length), data.</summary>
-	static byte[] NamedArchive(BelraLor_GSystem gs, string[] names, params byte[][] entries)
-	{
-		var ms = new MemoryStream();
-		var b4 = new byte[4];
-		ms.Write(new[] { (byte)(names.Length >> 8), (byte)names.Length });
-		foreach (var n in names) {
-			byte[] sj = gs.returnShiftJisBytes(n);
-			ms.WriteByte((byte)sj.Length);
-			ms.Write(sj);
-		}
-		gs.ConnectWrite(entries.Sum(e => e.Length), b4, 0, 4);
-		ms.Write(b4);
-		int pos = 0;
-		foreach (var e in entries) {
-			gs.ConnectWrite(pos, b4, 0, 4); ms.Write(b4);
-			gs.ConnectWrite(e.Length, b4, 0, 4); ms.Write(b4);
-			pos += e.Length;
-		}
-		foreach (var e in entries) ms.Write(e);
-		return ms.ToArray();
-	}
-
-	static BelraLor_GSystem NewSystem()
+	internal static BelraLor_GSystem NewSystem()
 	{
 		var gs = new BelraLor_GSystem();
 		gs.allInit(60);
@@ -117,7 +94,7 @@ public class FrameworkTests
 			Assert.Null(gs.createResIDImage("none").bg);
 		},
 		("bin/plain.bytes", Archive(gs, png, text)),
-		("bin/named.bytes", NamedArchive(gs, new[] { "txt", "画像" }, text, png)),
+		("bin/named.bytes", FrameworkExample.NamedArchive(new[] { "txt", "画像" }, text, png)),
 		("texture/pic.png", Texture2D.BlankPng(7, 5)));
 
 		// an image from the middle of a buffer; out of the buffer → null

@@ -23,12 +23,13 @@ namespace UnityEngine
 		public static Texture2D whiteTexture { get; } = new Texture2D(1, 1) { name = "white" };
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 
+		static readonly byte[] pngSignature = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
+
 		/// <summary>Takes the size from PNG data (there is no decoder to pixels); false for anything else.</summary>
 		public bool LoadImage(byte[] data)
 		{
-			byte[] sig = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A };
 			if (data == null || data.Length < 24) return false;
-			for (int i = 0; i < sig.Length; i++) if (data[i] != sig[i]) return false;
+			for (int i = 0; i < pngSignature.Length; i++) if (data[i] != pngSignature[i]) return false;
 			width = (data[16] << 24) | (data[17] << 16) | (data[18] << 8) | data[19];
 			height = (data[20] << 24) | (data[21] << 16) | (data[22] << 8) | data[23];
 			return true;
@@ -38,7 +39,7 @@ namespace UnityEngine
 		public static byte[] BlankPng(int width, int height)
 		{
 			var ms = new MemoryStream();
-			ms.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }, 0, 8);
+			ms.Write(pngSignature, 0, 8);
 			var ihdr = new byte[13];
 			PutInt(ihdr, 0, width); PutInt(ihdr, 4, height);
 			ihdr[8] = 8; ihdr[9] = 0;		// 8-bit greyscale
