@@ -203,10 +203,15 @@ public class AdMobManager : MonoBehaviour
  
 		// 全画面広告の閉じるボタンを押したら、広告を破棄して再度読み込む。
 		// ユーザーに次の広告を表示するため事前にロードしておく。
+		// 表示時に渡されたコールバックは閉じた後に呼ぶ。
 		this.interstitial.OnAdClosed += (object sender, System.EventArgs args) =>
 		{
 			this.interstitial.Destroy();
 			this.RequestInterstitial();
+			if (this.callback != null)
+			{
+				this.callback();
+			}
 		};
  
 		// リクエストを生成
@@ -238,10 +243,6 @@ public class AdMobManager : MonoBehaviour
 		if (this.interstitial != null && this.interstitial.IsLoaded())
 		{
 			this.interstitial.Show();
-			if (this.callback != null)
-			{
-				this.callback();
-			}
 		}
 		else
 		{

@@ -69,7 +69,7 @@ public class GameTitleControllerScript : MonoBehaviour {
 			bannerShowCount = 10;	//intの最大値を超えないように抑制
 		}
 
-		if (Input.GetKey (KeyCode.Escape))
+		if (Input.GetKeyDown (KeyCode.Escape))
 		{
 			OpenAppQuitCanvas();
 		}

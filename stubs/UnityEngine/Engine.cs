@@ -21,7 +21,7 @@ namespace UnityEngine
 		static string pendingScene;
 		static bool pressNext, pressNow;
 		static Vector3 pressPosition;
-		static readonly HashSet<KeyCode> keysNext = new HashSet<KeyCode>(), keysNow = new HashSet<KeyCode>();
+		static readonly HashSet<KeyCode> keysNext = new HashSet<KeyCode>(), keysNow = new HashSet<KeyCode>(), keysLast = new HashSet<KeyCode>();
 
 		[ModuleInitializer]
 		internal static void RegisterEncodings() { Encoding.RegisterProvider(CodePagesEncodingProvider.Instance); }
@@ -47,7 +47,7 @@ namespace UnityEngine
 			quitRequested = false;
 			frameCount = 0;
 			pressNext = false;
-			keysNext.Clear();
+			keysNext.Clear(); keysNow.Clear(); keysLast.Clear();
 			Input.mousePosition = new Vector3(0, 0, 0);
 			PlayerPrefs.Load();
 			LoadNow(firstScene);
@@ -60,6 +60,7 @@ namespace UnityEngine
 			Time.Advance();
 			pressNow = pressNext; pressNext = false;
 			if (pressNow) Input.mousePosition = pressPosition;
+			keysLast.Clear(); keysLast.UnionWith(keysNow);
 			keysNow.Clear(); keysNow.UnionWith(keysNext); keysNext.Clear();
 
 			foreach (var mb in Live()) {
@@ -203,7 +204,8 @@ namespace UnityEngine
 		}
 
 		internal static bool Pressed() { return pressNow; }
-		internal static bool Held(KeyCode key) { return keysNow.Contains(key); }
+		/// <summary>Held this frame and not the one before.</summary>
+		internal static bool Down(KeyCode key) { return keysNow.Contains(key) && !keysLast.Contains(key); }
 	}
 
 	public static class Time
@@ -228,7 +230,7 @@ namespace UnityEngine
 	{
 		public static Vector3 mousePosition { get; internal set; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && EngineHost.Pressed(); }
-		public static bool GetKey(KeyCode key) { return EngineHost.Held(key); }
+		public static bool GetKeyDown(KeyCode key) { return EngineHost.Down(key); }
 	}
 
 	public static class Screen
