@@ -108,7 +108,8 @@ public class BelraLor_Audio : SingletonMonoBehaviour<BelraLor_Audio> {
 	public void FrameProc() {
 		// BGM音量フェードイン フェードアウト
 		if (volumeFadAdd != 0) {
-			volumeFadNow += volumeFadAdd;
+			// volumeFadAdd は 1msec あたり: この処理の間隔 (秒) 分を進める
+			volumeFadNow += volumeFadAdd * Time.deltaTime * 1000;
 			if (volumeFadAdd > 0 && volumeFadNow >= volumeFadTarget) {
 				// フェードイン終了
 				volumeFadNow = volumeFadTarget;
@@ -220,6 +221,8 @@ public class BelraLor_Audio : SingletonMonoBehaviour<BelraLor_Audio> {
 		} else {
 			bgmSource.loop = false;
 		}
+		// 再生開始位置 (msec)
+		bgmSource.time = seekPos / 1000f;
 		bgmSource.Play();
 		nowPlayingBGM = bgmName;
 	}

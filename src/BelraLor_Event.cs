@@ -204,6 +204,10 @@ public abstract class BelraLor_Event
 			{
 				continue;
 			}
+			if (doMake)
+			{
+				openFileUse[i] |= 1 << eventNumber;
+			}
 			return i;
 		}
 		if (!doMake)
@@ -263,9 +267,10 @@ public abstract class BelraLor_Event
 				readPosition[i] = 0;
 				isEventActive[i] = true;
 				subBlockDeep[i] = 0;
+				waitTimer[i] = 0;
 				break;
 			}
-			return i;
+			return (i < eventMaxNumber) ? i : -1;
 		}
 		catch
 		{

@@ -301,7 +301,7 @@ public class BelraLor_GSystem {
     /*----------------------------------------------------------------------------*/
     public String strSwap(String baseString, String swapString, String setString) {
         int strPos = 0;
-        while (0 <= (strPos = baseString.IndexOf(swapString, strPos))) {
+        while (swapString.Length > 0 && 0 <= (strPos = baseString.IndexOf(swapString, strPos))) {
             baseString = baseString.Substring(0, strPos) + setString + baseString.Substring(strPos + swapString.Length);
             strPos += setString.Length;
         }

@@ -289,9 +289,9 @@ public abstract class BelraLor_Message
 	public virtual void setBackLog(int logMaxNumber)
 	{
 		clearBackLog(false);
+		this.logMaxNumber = logMaxNumber;
 		if (logMaxNumber != 0)
 		{
-			this.logMaxNumber = logMaxNumber;
 			backLog = new string[logMaxNumber][];
 			backLogTitle = new string[logMaxNumber];
 			satBackLogCount = 0;
@@ -863,6 +863,10 @@ public abstract class BelraLor_Message
 		}
 		if (logMaxNumber > 0)
 		{
+			if (tempBackLogCount == tempBackLog.Length)
+			{
+				System.Array.Resize(ref tempBackLog, tempBackLogCount * 2);
+			}
 			tempBackLog[tempBackLogCount] = text;
 			tempBackLogCount++;
 		}

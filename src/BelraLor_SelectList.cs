@@ -484,7 +484,7 @@ public abstract class BelraLor_SelectList
     }
 
     /// <summary>
-    /// Copies names, name positions and data only; aFlag, dataX and dataY stay with the slot.
+    /// Copies names, name positions, data and the enabled flag; dataX and dataY stay with the slot.
     /// </summary>
     private void copyData(int dnum, int snum)
     {
@@ -499,14 +499,19 @@ public abstract class BelraLor_SelectList
         {
             this.data[dnum][i] = this.data[snum][i];
         }
+        this.aFlag[dnum] = this.aFlag[snum];
     }
 
     /// <summary>
     /// Copies from the end backwards so no item is overwritten, then entryItem writes the name into
-    /// the freed slot and counts it.
+    /// the freed slot and counts it; a full list stays as it is and gives -1.
     /// </summary>
     public virtual int insertItem(int num, string _name)
     {
+        if (this.itemNumber >= this.itemMaxNumber)
+        {
+            return -1;
+        }
         for (int i = this.itemNumber - 1; i >= num; i--)
         {
             this.copyData(i + 1, i);
@@ -713,12 +718,12 @@ public abstract class BelraLor_SelectList
                             int num4 = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
                             if (this.pageUpDown == 1)
                             {
-                                if (gSys.ppEy[gSys.ctPP] < num4)
+                                if (gSys.ppEy[this.pageDrugger] < num4)
                                 {
                                     this.listMove(-this.row);
                                 }
                             }
-                            else if (gSys.ppEy[gSys.ctPP] > num4)
+                            else if (gSys.ppEy[this.pageDrugger] > num4)
                             {
                                 this.listMove(this.row);
                             }

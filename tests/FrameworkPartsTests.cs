@@ -148,6 +148,9 @@ public class FrameworkPartsTests
 		Assert.Equal(0, w.backTalkCount);
 		w.clearBackLog();
 		Assert.Null(w.getBackLog(1));
+		w.setBackLog(0);		// the log turned off: a message still ends
+		Talk(w, "E", "e1");
+		Assert.Equal((false, 0, null), (w.isActive, w.getBackLogCount(), w.getBackLog(1)));
 	}
 
 	// ---------------------------------------------------------------- F13
@@ -215,6 +218,7 @@ public class FrameworkPartsTests
 		Assert.Equal(("ACDE", 3), (Names(l), l.getData(1, 0)));
 		Assert.Equal(0, l.insertItem(0, "Z"));
 		Assert.Equal(("ZACDE", 3, 5), (Names(l), l.getData(2, 0), l.getItemNumber()));
+		Assert.Equal((-1, "ZACDE", 5), (l.insertItem(0, "Y"), Names(l), l.getItemNumber()));		// full: nothing moves
 		l.sortItem(0, 3);		// D to the front
 		Assert.Equal(("DZACE", 4), (Names(l), l.getData(0, 0)));
 		l.sortItem(3, 0);		// and back
@@ -289,6 +293,16 @@ public class FrameworkPartsTests
 		frames(1);
 		Assert.Equal(300, l.getRectData(0).top);
 
+		l.listMove(7);		// held above the thumb at the last page while another finger is tested: pages up to the top
+		Down(gs, 100, 305);
+		gs.touchesBegan(1, 2, 10, 390);
+		for (int i = 0; i < 40; i++) {
+			gs.setClicked();
+			gs.checkTouchRect(0, 380, 30, 30);		// the caller's own test, on the other finger
+			l.proc(gs);
+		}
+		Assert.Equal(300, l.getRectData(0).top);
+
 		var s = new FrameworkExample.Choices();		// fewer rows of items than shown: the top stays at row 0
 		s.fastInit(2, 1, 1);
 		s.entryItem(-1, "a");
@@ -341,6 +355,8 @@ public class FrameworkPartsTests
 		l.log.Clear();
 		l.draw();
 		Assert.Empty(l.log);
+		l.insertItem(0, "Z");		// the flags move with the items: B, disabled, to 2 and E to a slot never used
+		Assert.Equal(new[] { true, true, false, true, true, true }, Enumerable.Range(0, 6).Select(l.getActiveFlag));
 	}
 
 	// ---------------------------------------------------------------- F14
@@ -445,6 +461,7 @@ public class FrameworkPartsTests
 			Block, E.EV_WAIT, 2, 300, 200, E.EV_FINISH,
 			Block, E.EV_SET_INT, 36, 9L, E.EV_FINISH })));		// block 5: a check gone wrong
 		int evt = ev.setEventer("f", "main");
+		Assert.Equal((1, -1), (ev.setEventer("f", "other"), ev.setEventer("f", "other")));		// both slots in use: none
 		ev.play(evt);
 		Assert.Equal(new[] { 7, 1, 0, 7, 7, 0, -2 }, t.Skip(31).Take(7));		// blocks 1 (twice), 2, 3 and 4 were run
 		Assert.Equal(new[] { 0, 9, 7, 3, 0 }, p.Take(5));

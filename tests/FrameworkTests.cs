@@ -131,10 +131,10 @@ public class FrameworkTests
 
 		Assert.Equal("a+b+c", gs.strSwap("a--b--c", "--", "+"));
 		Assert.Equal("abc", gs.strSwap("abc", "x", "y"));
-		string swapped = null;		// the new text holds the searched one
-		var swap = new System.Threading.Thread(() => swapped = gs.strSwap("a\nb", "\n", "\r\n")) { IsBackground = true };
+		string swapped = null;		// the new text holds the searched one; an empty search text swaps nothing
+		var swap = new System.Threading.Thread(() => swapped = gs.strSwap("a\nb", "\n", "\r\n") + "|" + gs.strSwap("ab", "", "x")) { IsBackground = true };
 		swap.Start();
-		Assert.True(swap.Join(5000) && swapped == "a\r\nb");
+		Assert.True(swap.Join(5000) && swapped == "a\r\nb|ab");
 		Assert.Equal("あa  ", gs.addSpace("あa", 5));		// pads to Shift_JIS bytes, not characters
 		Assert.Equal("abcdef", gs.addSpace("abcdef", 3));
 		Assert.Equal("   42", gs.addSSpace(42, 5));
@@ -570,20 +570,21 @@ public class FrameworkTests
 		Assert.True(au.NowPlayMusic("bgm02"));
 		Assert.Throws<ArgumentException>(() => au.PlayBGM("bgm99", 0));
 
-		au.PlayBGM("bgm01", 0);
-		au.PlayBGMFadIn("bgm02", 4);
+		au.PlayBGM("bgm01", 0, 1500);		// from 1.5 s in (msec)
+		Assert.Equal(1.5f, bgm.time, 3);
+		au.PlayBGMFadIn("bgm02", 1000);		// a fade of 1000 msec
 		Assert.True(bgm.isPlaying && bgm.loop);
-		Assert.Equal(("bgm02", 0f), (bgm.clip.name, bgm.volume));
-		EngineHost.RunFrames(2);
+		Assert.Equal(("bgm02", 0f, 0f), (bgm.clip.name, bgm.volume, bgm.time));
+		EngineHost.RunFrames(30);		// half a second
 		Assert.Equal(0.25f, bgm.volume, 3);
-		EngineHost.RunFrames(2);
+		EngineHost.RunFrames(31);
 		Assert.Equal((0.5f, 0f), (bgm.volume, au.volumeFadAdd));
 
-		au.StopBGMFadOut(10);
-		EngineHost.RunFrames(5);
+		au.StopBGMFadOut(500);
+		EngineHost.RunFrames(15);
 		Assert.Equal(0.25f, bgm.volume, 3);
 		Assert.True(bgm.isPlaying);
-		EngineHost.RunFrames(5);
+		EngineHost.RunFrames(16);
 		Assert.False(bgm.isPlaying);
 		Assert.Null(au.nowPlayingBGM);
 		au.PlayBGM("bgm01", 0);		// full volume again after a fade-out

@@ -22,7 +22,7 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public bool playOnAwake { get; set; } = true;
 		bool playing;
-		float startedAt;
+		float startedAt, position;
 
 		/// <summary>True from Play until Stop, or until the clip's length has passed when it doesn't loop.</summary>
 		public bool isPlaying
@@ -30,14 +30,21 @@ namespace UnityEngine
 			get { return playing && clip != null && (loop || Time.realtimeSinceStartup - startedAt < clip.length); }
 		}
 
+		/// <summary>The playback position in seconds; Play starts from it, Stop puts it back to 0.</summary>
+		public float time
+		{
+			get { return playing ? Time.realtimeSinceStartup - startedAt : position; }
+			set { position = value; startedAt = Time.realtimeSinceStartup - value; }
+		}
+
 		public void Play()
 		{
 			playing = true;
-			startedAt = Time.realtimeSinceStartup;
-			Console.WriteLine("[sound] " + (clip != null ? clip.name : "(no clip)") + " volume " + volume.ToString("0.00") + (loop ? " loop" : ""));
+			startedAt = Time.realtimeSinceStartup - position;
+			Console.WriteLine("[sound] " + (clip != null ? clip.name : "(no clip)") + " volume " + volume.ToString("0.00") + (loop ? " loop" : "") + (position > 0 ? " from " + position.ToString("0.00") + " s" : ""));
 		}
 
-		public void Stop() { playing = false; }
+		public void Stop() { playing = false; position = 0; }
 	}
 
 	public class AudioListener : Behaviour { }
