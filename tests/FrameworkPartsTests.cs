@@ -1,4 +1,4 @@
-// Tests of the BelraLor message window (F12), select list (F13) and event interpreter (F14): each
+// Tests of the BelraLor message window, select list and event interpreter: each
 // part as a caller uses it, then the rules it rests on. They join the abstract classes as a
 // caller does, through the framework example's subclasses (FrameworkExample.Window, .Choices,
 // .Eventer, NewWindow, and its Writer and EventFile for event files).
@@ -27,7 +27,7 @@ public class FrameworkPartsTests
 	static void Down(BelraLor_GSystem gs, int x, int y) { gs.touchesBegan(0, 1, x, y); gs.setClicked(); }
 	static void Up(BelraLor_GSystem gs, int x, int y) { gs.touchesEnded(0, 1, x, y); gs.setClicked(); }
 
-	// ---------------------------------------------------------------- F12
+	// ---------------------------------------------------------------- message window
 	/// <summary>Runs a whole message, tapping at each wait once it may be passed.</summary>
 	static void Talk(BelraLor_Message w, string title, string text)
 	{
@@ -36,7 +36,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F12_MessageTypesItsCodesWaitsForATapAndDraws()
+	public void MessageTypesItsCodesWaitsForATapAndDraws()
 	{
 		var w = FrameworkExample.NewWindow();
 		w.setMessage("村人", "%hab%r%is:2:RED%ie=x%%%w%cnext%w");
@@ -69,7 +69,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F12_MessageRules_WrapScrollSkipWaitCountFinishAndKill()
+	public void MessageRules_WrapScrollSkipWaitCountFinishAndKill()
 	{
 		var w = FrameworkExample.NewWindow();
 		w.setLineSizeMax(100);		// 3 kana of 28 px
@@ -113,7 +113,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F12_BackLogKeepsPastMessagesAndBackTalkThePageTitles()
+	public void BackLogKeepsPastMessagesAndBackTalkThePageTitles()
 	{
 		var w = FrameworkExample.NewWindow();
 		w.setBackLog(3);
@@ -153,7 +153,7 @@ public class FrameworkPartsTests
 		Assert.Equal((false, 0, null), (w.isActive, w.getBackLogCount(), w.getBackLog(1)));
 	}
 
-	// ---------------------------------------------------------------- F13
+	// ---------------------------------------------------------------- select list
 	/// <summary>The example's list, with the hooks it leaves empty recorded (drawButton stays its own).</summary>
 	class Hooks : FrameworkExample.Choices
 	{
@@ -172,7 +172,7 @@ public class FrameworkPartsTests
 	static string Names(BelraLor_SelectList l) { return string.Concat(Labels(l.draw).Select(s => s.Split('@')[0])); }
 
 	[Fact]
-	public void F13_ListIsLaidOutTouchedAndChosen()
+	public void ListIsLaidOutTouchedAndChosen()
 	{
 		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
@@ -201,7 +201,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F13_ItemsAreEnteredDeletedInsertedSortedAndSwapped()
+	public void ItemsAreEnteredDeletedInsertedSortedAndSwapped()
 	{
 		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
@@ -239,7 +239,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F13_ListScrollsByDragWithInertiaThumbAndPage()
+	public void ListScrollsByDragWithInertiaThumbAndPage()
 	{
 		var gs = FrameworkTests.NewSystem();
 		var l = new FrameworkExample.Choices();
@@ -312,7 +312,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F13_SelectionSkipsDisabledItems_ExtraButtonsAndDrawHooks()
+	public void SelectionSkipsDisabledItems_ExtraButtonsAndDrawHooks()
 	{
 		var gs = FrameworkTests.NewSystem();
 		var l = new Hooks();
@@ -359,7 +359,7 @@ public class FrameworkPartsTests
 		Assert.Equal(new[] { true, true, false, true, true, true }, Enumerable.Range(0, 6).Select(l.getActiveFlag));
 	}
 
-	// ---------------------------------------------------------------- F14
+	// ---------------------------------------------------------------- event interpreter
 	static readonly object Block = new object();
 
 	/// <summary>
@@ -402,7 +402,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F14_EventTalksSetsAFlagAndAVariableAndBranchesOnAListChoice()
+	public void EventTalksSetsAFlagAndAVariableAndBranchesOnAListChoice()
 	{
 		var gs = FrameworkTests.NewSystem();
 		var win = FrameworkExample.NewWindow();
@@ -446,7 +446,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F14_BlocksJumpsCallsChecksWaitsAndVariables()
+	public void BlocksJumpsCallsChecksWaitsAndVariables()
 	{
 		var ev = NewEventer(2, out int[] t, out int[] p, out int[] ef);
 		ev.openEventFile("f", EventFile(("other", new object[] { E.EV_FINISH }), ("main", new object[] {
@@ -477,7 +477,7 @@ public class FrameworkPartsTests
 	}
 
 	[Fact]
-	public void F14_EventersStartChangeAndWaitForSubEvents()
+	public void EventersStartChangeAndWaitForSubEvents()
 	{
 		FrameworkTests.WithResources(() => {
 			var ev = NewEventer(4, out int[] t, out _, out _);

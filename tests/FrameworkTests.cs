@@ -62,9 +62,9 @@ public class FrameworkTests
 			d.texCoords.x, d.texCoords.y, d.texCoords.width, d.texCoords.height });
 	}
 
-	// ---------------------------------------------------------------- F1
+	// ---------------------------------------------------------------- resource archives
 	[Fact]
-	public void F1_ArchivesOfBothFormatsAreReadByIndexAndNameAndGiveImages()
+	public void ArchivesOfBothFormatsAreReadByIndexAndNameAndGiveImages()
 	{
 		var gs = NewSystem();
 		byte[] png = Texture2D.BlankPng(3, 2), text = { 1, 2, 3, 4, 5 };
@@ -103,9 +103,9 @@ public class FrameworkTests
 		Assert.Null(gs.createImage(buf, 5, png.Length));
 	}
 
-	// ---------------------------------------------------------------- F2
+	// ---------------------------------------------------------------- byte and text helpers
 	[Fact]
-	public void F2_ByteAndTextHelpers()
+	public void ByteAndTextHelpers()
 	{
 		var gs = NewSystem();
 		var buf = new byte[32];
@@ -147,9 +147,9 @@ public class FrameworkTests
 		Assert.Equal(new[] { 0, 1, 2, 2, 1, 0, 0, 1 }, Enumerable.Range(0, 8).Select(t => gs.getReturnPos(t, 3)));
 	}
 
-	// ---------------------------------------------------------------- F3
+	// ---------------------------------------------------------------- touch
 	[Fact]
-	public void F3_TouchGivesTouchStartTapClickAndPush()
+	public void TouchGivesTouchStartTapClickAndPush()
 	{
 		var gs = NewSystem();
 		gs.touchesBegan(0, 7, 100, 100);
@@ -190,7 +190,7 @@ public class FrameworkTests
 	}
 
 	[Fact]
-	public void F3_TouchRules_SlideCancelHoldDisableAndMultiTouch()
+	public void TouchRules_SlideCancelHoldDisableAndMultiTouch()
 	{
 		var gs = NewSystem();
 		// a slide of clickPremissible or more is no click, but still a push where it began and ended
@@ -251,9 +251,9 @@ public class FrameworkTests
 		Assert.Equal(new[] { 3, 0 }, gs.ppNow.Take(2));
 	}
 
-	// ---------------------------------------------------------------- F4
+	// ---------------------------------------------------------------- keys
 	[Fact]
-	public void F4_KeysLatchTheBackPressAndHoldIt()
+	public void KeysLatchTheBackPressAndHoldIt()
 	{
 		var gs = NewSystem();
 		Assert.Equal(0, gs.getKeyPadState());
@@ -273,9 +273,9 @@ public class FrameworkTests
 		Assert.Equal(0, gs.getKeyPadState());
 	}
 
-	// ---------------------------------------------------------------- F5
+	// ---------------------------------------------------------------- save files
 	[Fact]
-	public void F5_SaveFilesAreWrittenReadAndMadeWhenMissing()
+	public void SaveFilesAreWrittenReadAndMadeWhenMissing()
 	{
 		var gs = NewSystem();
 		string old = EngineHost.persistentDataPath;
@@ -303,9 +303,9 @@ public class FrameworkTests
 		}
 	}
 
-	// ---------------------------------------------------------------- F6
+	// ---------------------------------------------------------------- flags
 	[Fact]
-	public void F6_FlagsAreSetClearedAndChecked()
+	public void FlagsAreSetClearedAndChecked()
 	{
 		var gs = NewSystem();
 		var ef = new int[4];
@@ -326,9 +326,9 @@ public class FrameworkTests
 		Assert.Equal(new int[4], ef);
 	}
 
-	// ---------------------------------------------------------------- F7
+	// ---------------------------------------------------------------- AES
 	[Fact]
-	public void F7_AesEncodeThenDecodeGivesTheBytesBack()
+	public void AesEncodeThenDecodeGivesTheBytesBack()
 	{
 		var gs = NewSystem();
 		foreach (int n in new[] { 0, 16, 21 }) {
@@ -341,9 +341,9 @@ public class FrameworkTests
 		}
 	}
 
-	// ---------------------------------------------------------------- F8
+	// ---------------------------------------------------------------- sprites
 	[Fact]
-	public void F8_ResourceSpritePivot_Type0Centre_Type1Corner()
+	public void ResourceSpritePivot_Type0Centre_Type1Corner()
 	{
 		WithResources(() => {
 			var centred = BelraLor_GSystem.createResourceSprite("spr", 0);
@@ -356,9 +356,9 @@ public class FrameworkTests
 		}, ("spr.bytes", Texture2D.BlankPng(6, 4)));
 	}
 
-	// ---------------------------------------------------------------- F9
+	// ---------------------------------------------------------------- debug drawing
 	[Fact]
-	public void F9_DebugPanelShowsFpsAndHitRectsAreDrawn()
+	public void DebugPanelShowsFpsAndHitRectsAreDrawn()
 	{
 		EngineHost.RegisterScene("framework-empty", () => { });
 		EngineHost.Boot("framework-empty");
@@ -400,9 +400,9 @@ public class FrameworkTests
 		Assert.Empty(GUI.drawLog);
 	}
 
-	// ---------------------------------------------------------------- F10
+	// ---------------------------------------------------------------- objects
 	[Fact]
-	public void F10_ObjectMovesAndRunsItsAnimesByPriority()
+	public void ObjectMovesAndRunsItsAnimesByPriority()
 	{
 		var o = new BelraLor_Object();
 		o.fastInit2();
@@ -453,7 +453,7 @@ public class FrameworkTests
 		Assert.True(o.image == null && o.animeLoop == null && o.nowPri == -2);
 	}
 
-	// ---------------------------------------------------------------- F11
+	// ---------------------------------------------------------------- animation
 	// modules (x, y, w, h): 0 = (0, 0, 16, 8), 1 = (16 + 256 by an exception, 8, 8, 8)
 	// frames: 0 = sprites 0-1, hit rect 0 (1, 2, 10, 12); 1 = sprite 2
 	// sprites (module, x, y, flip): (0, 0, 0, none), (1, -4, 10, H), (0, 5, 6, V)
@@ -467,7 +467,7 @@ public class FrameworkTests
 	};
 
 	[Fact]
-	public void F11_AnimationLoadsHitRectsAndDrawsItsRegionsFlipped()
+	public void AnimationLoadsHitRectsAndDrawsItsRegionsFlipped()
 	{
 		var gs = NewSystem();
 		var a = new BelraLor_Animation();
@@ -526,7 +526,7 @@ public class FrameworkTests
 		AssertDraw(Assert.Single(GUI.drawLog), 105, 198, 16, 8, 0, 1, 0.03125f, -0.25f);
 	}
 
-	// ---------------------------------------------------------------- F15
+	// ---------------------------------------------------------------- audio
 	static BelraLor_Audio BootAudio(out AudioMixer mixer, int maxSe)
 	{
 		var m = new AudioMixer();
@@ -547,7 +547,7 @@ public class FrameworkTests
 	static float Db(AudioMixer m, string name) { Assert.True(m.GetFloat(name, out float v)); return (float)Math.Round(v, 2); }
 
 	[Fact]
-	public void F15_BgmPlaysLoopsFadesAndStopsWithMixerVolumes()
+	public void BgmPlaysLoopsFadesAndStopsWithMixerVolumes()
 	{
 		var au = BootAudio(out var mixer, 10);
 		var bgm = au.gameObject.GetComponents<AudioSource>()[0];
@@ -598,7 +598,7 @@ public class FrameworkTests
 	}
 
 	[Fact]
-	public void F15_SePlaysByNameOrIndexUpToMaxSE()
+	public void SePlaysByNameOrIndexUpToMaxSE()
 	{
 		var au = BootAudio(out _, 2);
 		au.copyArraySe(new[] { "se01", "se02" });

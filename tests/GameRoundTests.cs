@@ -1,5 +1,5 @@
 // Tests of a round in game_main (GameMainController, ButtonStop, the pause screen's exits, the arm, body
-// and pan hooks, the shell crack pose), played through the example's scenes (G5, G6, G7, G12, G13),
+// and pan hooks, the shell crack pose), played through the example's scenes,
 // then the rules a round rests on.
 using System;
 using System.IO;
@@ -50,7 +50,7 @@ public class GameRoundTests : GameTest
 
 	bool Face(int n) { return (n == 1 ? game.goOkanKao : n == 2 ? game.goOkanKao2 : game.goOkanKao3).activeSelf; }
 
-	// G5: manual, bgm02, a guard, a hit, spam, and the end at the fourth hit.
+	// Manual, bgm02, a guard, a hit, spam, and the end at the fourth hit.
 	[Fact]
 	public void RoundGuardsHitsAndEndsAtTheFourthHit()
 	{
@@ -117,7 +117,7 @@ public class GameRoundTests : GameTest
 		Assert.DoesNotContain("[screenshot]", s);
 	}
 
-	// G5: the guard window is the tap's frame and three more (the arm's flag is set by hand here, so the
+	// The guard window is the tap's frame and three more (the arm's flag is set by hand here, so the
 	// impact comes exactly when wanted); a guard at the window's end, a hit one frame after.
 	[Fact]
 	public void GuardWindowLastsFourFrames()
@@ -136,7 +136,7 @@ public class GameRoundTests : GameTest
 		Assert.Equal(1, game.guardCount);
 	}
 
-	// G5: phase 0 to 1 on a roll below OkanHate, 1 to 2 on the 5 percent roll, rapid attacks, the
+	// Phase 0 to 1 on a roll below OkanHate, 1 to 2 on the 5 percent roll, rapid attacks, the
 	// last attack on the 28th guard of phase 2, and the return to phase 0 after the charged attack.
 	[Fact]
 	public void PhasesRunToRapidAttacksAndTheLastAttack()
@@ -184,7 +184,7 @@ public class GameRoundTests : GameTest
 		Assert.Equal(1f, game.OkanHate);
 	}
 
-	// G5: in phase 0 the face follows OkanHate's band after a guard (below 10, below 40, below 99), with
+	// In phase 0 the face follows OkanHate's band after a guard (below 10, below 40, below 99), with
 	// se12 on entering bands 2 and 3; the shout (se11, +20) holds se12 back until the next guard.
 	[Fact]
 	public void FacesFollowOkanHateAndTheShoutHoldsBackSe12()
@@ -219,7 +219,7 @@ public class GameRoundTests : GameTest
 		Assert.Equal(0f, game.OkanKaoState);
 	}
 
-	// G5: in phase 1 a roll above OkanHate stages the last attack; while it is pending tap spam costs
+	// In phase 1 a roll above OkanHate stages the last attack; while it is pending tap spam costs
 	// nothing; the charged attack comes at speed 1 and its resolution returns to phase 0.
 	[Fact]
 	public void LastAttackFromPhase1WaivesSpamAndReturnsToPhase0()
@@ -243,7 +243,7 @@ public class GameRoundTests : GameTest
 		Assert.Equal(0, ude.OkanAttackMode);
 	}
 
-	// G6: ButtonStop toggles the pause (time, canvas, rectangle ad); OnClickPause and OnClickRestart set
+	// ButtonStop toggles the pause (time, canvas, rectangle ad); OnClickPause and OnClickRestart set
 	// it; Pause stops time only; going to the background pauses and coming back does not resume; a
 	// paused round runs nothing, taps included; during a fade the button and the background do nothing.
 	[Fact]
@@ -299,11 +299,11 @@ public class GameRoundTests : GameTest
 		Assert.Equal(0f, Time.timeScale);
 	}
 
-	// G7: the pause screen's Retry and Title (their button events call GameMainController's
+	// The pause screen's Retry and Title (their button events call GameMainController's
 	// RetryGameScreen and ReturnTitleScreen) leave with time running again (ignored during a fade); a
 	// retry is a fresh round with the other manual image. Pressed just after the fourth hit, Title
 	// stands over the round's own change to game_result. (The result and collection screens'
-	// ButtonRetryScript and ButtonTitleScript are pressed in the G4 test.)
+	// ButtonRetryScript and ButtonTitleScript are pressed in the scene change test.)
 	[Fact]
 	public void LeavingARoundRestoresTime()
 	{
@@ -331,7 +331,7 @@ public class GameRoundTests : GameTest
 		Assert.Contains("[ad] hide MediumRectangle at Center", s);
 	}
 
-	// G12: the arm's impact hooks play se06 (phase 0), se07 (other phases) or se16 (charged) and dip
+	// The arm's impact hooks play se06 (phase 0), se07 (other phases) or se16 (charged) and dip
 	// the pan 0.1 for two frames; the body's change clips play se04, se05 and se15. The manual holds
 	// the controller here, so the animators are driven directly.
 	[Fact]
@@ -362,7 +362,7 @@ public class GameRoundTests : GameTest
 		}
 	}
 
-	// G13: the shell shows kara_hibi<N> for N hits (here three taps each) and holds that pose.
+	// The shell shows kara_hibi<N> for N hits (here three taps each) and holds that pose.
 	[Fact]
 	public void CrackPoseFollowsTheHitCount()
 	{

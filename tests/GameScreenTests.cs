@@ -1,6 +1,6 @@
 // Tests of the game's screens around the round (title, options, quit dialog, scene changes, result,
-// share, collection, ads, saved data, managers kept across loads): each screen as a player uses it
-// (G1-G4, G8-G11, G14), played through the example's scenes.
+// share, collection, ads, saved data, managers kept across loads): each screen as a player uses it,
+// played through the example's scenes.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -31,7 +31,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G1_TitleIntroBackgroundEggBannerAndSounds()
+	public void TitleIntroBackgroundEggBannerAndSounds()
 	{
 		EngineHost.paceToClock = true;
 		try {
@@ -84,7 +84,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G2_OptionsShowChangeAndSaveVolumes()
+	public void OptionsShowChangeAndSaveVolumes()
 	{
 		Frames(1);
 		var t = Title;
@@ -120,7 +120,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G3_QuitDialogWithRectangleAd()
+	public void QuitDialogWithRectangleAd()
 	{
 		Frames(1);
 		var quit = Title.goAppQuitCanvas;
@@ -145,7 +145,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G4_SceneChangesFadeAndIgnoreClicksDuringTheFade()
+	public void SceneChangesFadeAndIgnoreClicksDuringTheFade()
 	{
 		Frames(1);
 		var t = Title;
@@ -175,7 +175,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G8_ResultScoreRecordDishBadgeAndSave()
+	public void ResultScoreRecordDishBadgeAndSave()
 	{
 		Frames(1);
 		Time.timeScale = 0.6f;		// as the round leaves it
@@ -215,7 +215,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G9_ShareTextOrScreenshotWithBannerHidden()
+	public void ShareTextOrScreenshotWithBannerHidden()
 	{
 		Frames(1);
 		Result(45);
@@ -240,7 +240,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G10_CollectionIconsAndInfoPanel()
+	public void CollectionIconsAndInfoPanel()
 	{
 		PlayerPrefs.SetInt("MaxScore", 12);
 		PlayerPrefs.SetInt("EggGetFlag3", 1);
@@ -274,7 +274,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G11_AdsBannerRectangleAndInterstitial()
+	public void AdsBannerRectangleAndInterstitial()
 	{
 		Frames(1);
 		Assert.Contains("[ad] hide SmartBanner at Top\n[ad] hide MediumRectangle at Center\n", Since(0));		// requested, loaded hidden
@@ -303,7 +303,7 @@ public class GameScreenTests : GameTest
 	}
 
 	[Fact]
-	public void G14_SavedDataSurvivesRestartAndRecordRule()
+	public void SavedDataSurvivesRestartAndRecordRule()
 	{
 		Frames(1);
 		StartRound();
