@@ -1013,49 +1013,49 @@ public abstract class BelraLor_Message
 		return true;
 	}
 
-	private void DrawStringColor(string mozi, int x, int y, int flag, byte[] dispColor)
+	private void DrawStringColor(string mozi, int x, int y, int anchor, byte[] dispColor)
 	{
-		string text;
-		int num = 0;
-		float num2 = 0f;
-		int num3 = 0;
+		string part;
+		int pos = 0;
+		float drawX = 0f;
+		int changeNumber = 0;
 		do
 		{
-			if (dispColor[num3 * 3] > 0)
+			if (dispColor[changeNumber * 3] > 0)
 			{
-				if (dispColor[num3 * 3 + 1] != num)
+				if (dispColor[changeNumber * 3 + 1] != pos)
 				{
-					text = mozi.Substring(num, dispColor[num3 * 3 + 1] - num);
-					num = dispColor[num3 * 3 + 1];
+					part = mozi.Substring(pos, dispColor[changeNumber * 3 + 1] - pos);
+					pos = dispColor[changeNumber * 3 + 1];
 					g.setColor(colors[defaultColor * 3], colors[defaultColor * 3 + 1], colors[defaultColor * 3 + 2]);
 				}
 				else
 				{
-					int num4 = dispColor[num3 * 3 + 2];
-					if (num4 == 0)
+					int endPos = dispColor[changeNumber * 3 + 2];
+					if (endPos == 0)
 					{
-						num4 = mozi.Length;
+						endPos = mozi.Length;
 					}
-					int num5 = num4;
-					if (num5 < mozi.Length)
+					int length = endPos;
+					if (length < mozi.Length)
 					{
-						num5 = dispColor[num3 * 3 + 2] - dispColor[num3 * 3 + 1];
+						length = dispColor[changeNumber * 3 + 2] - dispColor[changeNumber * 3 + 1];
 					}
-					text = ((num5 != mozi.Length) ? mozi.Substring(dispColor[num3 * 3 + 1], num5) : mozi.Substring(dispColor[num3 * 3 + 1]));
-					num = num4;
-					g.setColor(colors[dispColor[num3 * 3] * 3], colors[dispColor[num3 * 3] * 3 + 1], colors[dispColor[num3 * 3] * 3 + 2]);
-					num3++;
+					part = ((length != mozi.Length) ? mozi.Substring(dispColor[changeNumber * 3 + 1], length) : mozi.Substring(dispColor[changeNumber * 3 + 1]));
+					pos = endPos;
+					g.setColor(colors[dispColor[changeNumber * 3] * 3], colors[dispColor[changeNumber * 3] * 3 + 1], colors[dispColor[changeNumber * 3] * 3 + 2]);
+					changeNumber++;
 				}
 			}
 			else
 			{
-				text = mozi.Substring(num);
-				num = mozi.Length;
+				part = mozi.Substring(pos);
+				pos = mozi.Length;
 				g.setColor(colors[defaultColor * 3], colors[defaultColor * 3 + 1], colors[defaultColor * 3 + 2]);
 			}
-			g.drawString(text, x + num2, y, flag);
-			num2 += g.GUIGetRectStr_Notw(text);
+			g.drawString(part, x + drawX, y, anchor);
+			drawX += g.GUIGetRectStr_Notw(part);
 		}
-		while (num < mozi.Length);
+		while (pos < mozi.Length);
 	}
 }
