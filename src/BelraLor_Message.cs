@@ -819,47 +819,47 @@ public abstract class BelraLor_Message
 
 	private void makeNextstringImage()
 	{
-		int num = g.fontSize;
+		int oldFontSize = g.fontSize;
 		g.setFont(fontSize);
-		int num2 = 0;
-		for (; num2 < rowMax; num2++)
+		int line = 0;
+		for (; line < rowMax; line++)
 		{
-			back_fCenter[num2] = fCenter[num2];
-			back_vibCount[num2] = vibCount[num2];
+			back_fCenter[line] = fCenter[line];
+			back_vibCount[line] = vibCount[line];
 			for (int i = 0; i < 5; i++)
 			{
-				back_vibPos[num2][i][0] = vibPos[num2][i][0];
-				back_vibPos[num2][i][1] = vibPos[num2][i][1];
+				back_vibPos[line][i][0] = vibPos[line][i][0];
+				back_vibPos[line][i][1] = vibPos[line][i][1];
 			}
 		}
-		num2 = 0;
-		for (; num2 < rowMax + 1; num2++)
+		line = 0;
+		for (; line < rowMax + 1; line++)
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				back_dispColor[num2][i * 3] = dispColor[num2][i * 3];
-				back_dispColor[num2][i * 3 + 1] = dispColor[num2][i * 3 + 1];
-				back_dispColor[num2][i * 3 + 2] = dispColor[num2][i * 3 + 2];
+				back_dispColor[line][i * 3] = dispColor[line][i * 3];
+				back_dispColor[line][i * 3 + 1] = dispColor[line][i * 3 + 1];
+				back_dispColor[line][i * 3 + 2] = dispColor[line][i * 3 + 2];
 			}
-			back_changeColorCount[num2] = changeColorCount[num2];
-			back_dispstring[num2] = dispstring[num2];
+			back_changeColorCount[line] = changeColorCount[line];
+			back_dispstring[line] = dispstring[line];
 		}
 		checkingMozi = string.Empty;
-		int num3 = nowLineNumber;
-		int num4 = checkCount;
+		int startLineNumber = nowLineNumber;
+		int startCheckCount = checkCount;
 		bool nextWait = goNextWait, colorChange = isColorChange;
 		messageAnalyze(-2, false, false, true);
 		goNextWait = nextWait;
 		isColorChange = colorChange;
-		num2 = 0;
-		for (; num2 < rowMax; num2++)
+		line = 0;
+		for (; line < rowMax; line++)
 		{
-			analyzed_dispstring[num2] = dispstring[num2];
+			analyzed_dispstring[line] = dispstring[line];
 		}
-		string text = dispstring[num3];
-		if (!Strcmp(text, string.Empty))
+		string lineText = dispstring[startLineNumber];
+		if (!Strcmp(lineText, string.Empty))
 		{
-			text = " ";
+			lineText = " ";
 		}
 		if (logMaxNumber > 0)
 		{
@@ -867,46 +867,45 @@ public abstract class BelraLor_Message
 			{
 				System.Array.Resize(ref tempBackLog, tempBackLogCount * 2);
 			}
-			tempBackLog[tempBackLogCount] = text;
+			tempBackLog[tempBackLogCount] = lineText;
 			tempBackLogCount++;
 		}
-		int width = g.stringWidth(text, fontSize);
-		int num5 = g.stringHeight();
-		int num6 = shadowKind;
-		if (num6 == 1)
+		int width = g.stringWidth(lineText, fontSize);
+		int height = g.stringHeight();
+		if (shadowKind == 1)
 		{
 			width += shadowX;
-			num5 += shadowY;
+			height += shadowY;
 		}
-		num2 = 0;
-		for (; num2 < rowMax; num2++)
+		line = 0;
+		for (; line < rowMax; line++)
 		{
-			fCenter[num2] = back_fCenter[num2];
-			vibCount[num2] = back_vibCount[num2];
+			fCenter[line] = back_fCenter[line];
+			vibCount[line] = back_vibCount[line];
 			for (int i = 0; i < 5; i++)
 			{
-				vibPos[num2][i][0] = back_vibPos[num2][i][0];
-				vibPos[num2][i][0] = back_vibPos[num2][i][0];
+				vibPos[line][i][0] = back_vibPos[line][i][0];
+				vibPos[line][i][0] = back_vibPos[line][i][0];
 			}
 		}
-		num2 = 0;
-		for (; num2 < rowMax + 1; num2++)
+		line = 0;
+		for (; line < rowMax + 1; line++)
 		{
 			for (int i = 0; i < 5; i++)
 			{
-				dispColor[num2][i * 3] = back_dispColor[num2][i * 3];
-				dispColor[num2][i * 3 + 1] = back_dispColor[num2][i * 3 + 1];
-				dispColor[num2][i * 3 + 2] = back_dispColor[num2][i * 3 + 2];
+				dispColor[line][i * 3] = back_dispColor[line][i * 3];
+				dispColor[line][i * 3 + 1] = back_dispColor[line][i * 3 + 1];
+				dispColor[line][i * 3 + 2] = back_dispColor[line][i * 3 + 2];
 			}
-			changeColorCount[num2] = back_changeColorCount[num2];
-			dispstring[num2] = back_dispstring[num2];
+			changeColorCount[line] = back_changeColorCount[line];
+			dispstring[line] = back_dispstring[line];
 		}
 		nowLineSize = 0;
 		entryedMoziCount = 0;
 		checkingMozi = string.Empty;
-		nowLineNumber = num3;
-		checkCount = num4;
-		g.setFont(num);
+		nowLineNumber = startLineNumber;
+		checkCount = startCheckCount;
+		g.setFont(oldFontSize);
 	}
 
 	private int setCanvasText(string str, int color, int x, int addY)
