@@ -733,34 +733,34 @@ public abstract class BelraLor_Message
 
 	private void lineReturn(int procCount, bool analyzeOnly)
 	{
-		byte b = 0;
+		byte carryColor = 0;
 		if (isColorChange)
 		{
 			dispColor[nowLineNumber][(changeColorCount[nowLineNumber] - 1) * 3 + 2] = (byte)entryedMoziCount;
-			b = dispColor[nowLineNumber][(changeColorCount[nowLineNumber] - 1) * 3];
+			carryColor = dispColor[nowLineNumber][(changeColorCount[nowLineNumber] - 1) * 3];
 		}
 		if (nowLineNumber == rowMax - 1)
 		{
 			if (!analyzeOnly)
 			{
-				int num = 0;
-				for (; num < rowMax; num++)
+				int line = 0;
+				for (; line < rowMax; line++)
 				{
-					dispstring[num] = dispstring[num + 1];
-					System.Array.Copy(dispColor[num + 1], 0, dispColor[num], 0, 15);
-					changeColorCount[num] = changeColorCount[num + 1];
+					dispstring[line] = dispstring[line + 1];
+					System.Array.Copy(dispColor[line + 1], 0, dispColor[line], 0, 15);
+					changeColorCount[line] = changeColorCount[line + 1];
 				}
-				num = 0;
-				while (num < rowMax - 1)
+				line = 0;
+				while (line < rowMax - 1)
 				{
-					fCenter[num] = fCenter[num + 1];
-					vibCount[num] = vibCount[num + 1];
+					fCenter[line] = fCenter[line + 1];
+					vibCount[line] = vibCount[line + 1];
 					for (int i = 0; i < 5; i++)
 					{
-						vibPos[num][i][0] = vibPos[num + 1][i][0];
-						vibPos[num][i][1] = vibPos[num + 1][i][1];
+						vibPos[line][i][0] = vibPos[line + 1][i][0];
+						vibPos[line][i][1] = vibPos[line + 1][i][1];
 					}
-					num++;
+					line++;
 				}
 				fCenter[rowMax - 1] = false;
 				vibCount[rowMax - 1] = 0;
@@ -781,7 +781,7 @@ public abstract class BelraLor_Message
 		entryedMoziCount = 0;
 		if (isColorChange)
 		{
-			dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3] = b;
+			dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3] = carryColor;
 			dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3 + 1] = (byte)entryedMoziCount;
 			changeColorCount[nowLineNumber]++;
 		}
