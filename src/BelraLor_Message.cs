@@ -317,12 +317,12 @@ public abstract class BelraLor_Message
 					" "
 				};
 			}
-			string[] array = new string[tempBackLogCount];
+			string[] lines = new string[tempBackLogCount];
 			for (int i = 0; i < tempBackLogCount; i++)
 			{
-				array[i] = tempBackLog[i];
+				lines[i] = tempBackLog[i];
 			}
-			return array;
+			return lines;
 		}
 		return backLog[(satBackLogCount + logMaxNumber - backNumber) % logMaxNumber];
 	}
@@ -936,7 +936,7 @@ public abstract class BelraLor_Message
 		{
 			return;
 		}
-		int num = g.fontSize;
+		int oldFontSize = g.fontSize;
 		g.setFont(fontSize);
 		for (int i = 0; i < rowMax; i++)
 		{
@@ -958,30 +958,29 @@ public abstract class BelraLor_Message
 				drawVibstring(i, dispstring[i].Length, false);
 			}
 		}
-		g.setFont(num);
+		g.setFont(oldFontSize);
 	}
 
 	private void drawVibstring(int dispLine, int length, bool vib)
 	{
-		string text = default(string);
-		int num = g.fontSize;
+		int oldFontSize = g.fontSize;
 		g.setFont(fontSize);
-		text = ((length >= dispstring[dispLine].Length) ? dispstring[dispLine].Substring(vibDrawCount) : dispstring[dispLine].Substring(vibDrawCount, length - vibDrawCount));
-		vibDrawW = g.stringWidth(text, fontSize);
+		string part = ((length >= dispstring[dispLine].Length) ? dispstring[dispLine].Substring(vibDrawCount) : dispstring[dispLine].Substring(vibDrawCount, length - vibDrawCount));
+		vibDrawW = g.stringWidth(part, fontSize);
 		if (vibDrawW > 0)
 		{
 			if (vib)
 			{
-				g.drawString(text, getDrawX(dispLine) + vibDrawX + UnityEngine.Random.Range(0, 100) % 2, getDrawY(dispLine) + UnityEngine.Random.Range(0, 100) % 2, g.LEFT | g.TOP);
+				g.drawString(part, getDrawX(dispLine) + vibDrawX + UnityEngine.Random.Range(0, 100) % 2, getDrawY(dispLine) + UnityEngine.Random.Range(0, 100) % 2, g.LEFT | g.TOP);
 			}
 			else
 			{
-				g.drawString(text, getDrawX(dispLine) + vibDrawX, getDrawY(dispLine), g.LEFT | g.TOP);
+				g.drawString(part, getDrawX(dispLine) + vibDrawX, getDrawY(dispLine), g.LEFT | g.TOP);
 			}
 		}
 		vibDrawX += vibDrawW;
 		vibDrawCount = length;
-		g.setFont(num);
+		g.setFont(oldFontSize);
 	}
 
 	public virtual void drawBackMessage(int backNumber, int addX, int addY)
@@ -990,7 +989,7 @@ public abstract class BelraLor_Message
 		{
 			return;
 		}
-		int num = g.fontSize;
+		int oldFontSize = g.fontSize;
 		g.setFont(fontSize);
 		string[] lines = getBackLog(backNumber);
 		for (int i = 0; lines != null && i < rowMax && i < lines.Length; i++)
@@ -1000,7 +999,7 @@ public abstract class BelraLor_Message
 				g.drawString(lines[i], getDrawX(i) + addX, getDrawY(i) + addY, g.LEFT | g.TOP);
 			}
 		}
-		g.setFont(num);
+		g.setFont(oldFontSize);
 	}
 
 	public virtual bool Strcmp(string moji1, string moji2)
