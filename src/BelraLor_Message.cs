@@ -463,7 +463,7 @@ public abstract class BelraLor_Message
 
 	private void messageAnalyze(int procCount, bool goNext, bool goWaitNext, bool analyzeOnly)
 	{
-		int num = 0;
+		int stepCount = 0;
 		nowAnalyze = analyzeOnly;
 		if (!isWaiting && (goNext || procCount <= 0))
 		{
@@ -521,8 +521,8 @@ public abstract class BelraLor_Message
 				}
 			}
 			goNext = false;
-			num++;
-			if (num >= procCount && !goNextWait)
+			stepCount++;
+			if (stepCount >= procCount && !goNextWait)
 			{
 				break;
 			}
@@ -676,11 +676,11 @@ public abstract class BelraLor_Message
 		if (nowLineSize + g.stringWidth(checkingMozi, fontSize) > lineSizeMax)
 		{
 			string mozi = checkingMozi;
-			int num = checkCount;
+			int savedCheckCount = checkCount;
 			// The new row's look-ahead starts at the wrapping character ("%%" takes two).
 			checkCount -= Strcmp(mozi, "%") ? 1 : 2;
 			lineReturn(procCount, analyzeOnly);
-			checkCount = num;
+			checkCount = savedCheckCount;
 			checkingMozi = mozi;
 		}
 		if (!analyzeOnly)
@@ -716,17 +716,17 @@ public abstract class BelraLor_Message
 
 	public virtual string getNextstring()
 	{
-		int num = 1;
+		int length = 1;
 		while (true)
 		{
-			checkingMozi = getNextMozi(num, 1, false);
+			checkingMozi = getNextMozi(length, 1, false);
 			if (!Strcmp(checkingMozi, ":"))
 			{
-				checkingMozi = getNextMozi(0, num, false);
-				checkCount += num + 1;
+				checkingMozi = getNextMozi(0, length, false);
+				checkCount += length + 1;
 				break;
 			}
-			num++;
+			length++;
 		}
 		return checkingMozi;
 	}
