@@ -428,7 +428,7 @@ public abstract class BelraLor_Message
 		for (; i < rowMax + 1; i++)
 		{
 			j = 0;
-			for (; j < 5; j++)
+			for (; j < COLOR_CHANGE_MAX; j++)
 			{
 				dispColor[i][j * 3] = 0;
 				dispColor[i][j * 3 + 1] = 0;
@@ -835,7 +835,7 @@ public abstract class BelraLor_Message
 		line = 0;
 		for (; line < rowMax + 1; line++)
 		{
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < COLOR_CHANGE_MAX; i++)
 			{
 				back_dispColor[line][i * 3] = dispColor[line][i * 3];
 				back_dispColor[line][i * 3 + 1] = dispColor[line][i * 3 + 1];
@@ -891,7 +891,7 @@ public abstract class BelraLor_Message
 		line = 0;
 		for (; line < rowMax + 1; line++)
 		{
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < COLOR_CHANGE_MAX; i++)
 			{
 				dispColor[line][i * 3] = back_dispColor[line][i * 3];
 				dispColor[line][i * 3 + 1] = back_dispColor[line][i * 3 + 1];
