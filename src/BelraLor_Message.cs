@@ -593,8 +593,7 @@ public abstract class BelraLor_Message
 					dispColor[nowLineNumber][(changeColorCount[nowLineNumber] - 1) * 3 + 2] = (byte)entryedMoziCount;
 				}
 				checkCount += 2;
-				int num = getNextInt();
-				dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3] = (byte)num;
+				dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3] = (byte)getNextInt();
 				dispColor[nowLineNumber][changeColorCount[nowLineNumber] * 3 + 1] = (byte)entryedMoziCount;
 				changeColorCount[nowLineNumber]++;
 				isColorChange = true;
