@@ -236,9 +236,9 @@ public abstract class BelraLor_Message
 		lineSizeMax = max;
 	}
 
-	public virtual void setColor(int num, int color)
+	public virtual void setColor(int index, int color)
 	{
-		colors[num] = color;
+		colors[index] = color;
 	}
 
 	public virtual void setMessage(string title, string message)
@@ -802,18 +802,18 @@ public abstract class BelraLor_Message
 		return false;
 	}
 
-	public virtual int getDrawX(int num)
+	public virtual int getDrawX(int dispLine)
 	{
-		if (fCenter[num])
+		if (fCenter[dispLine])
 		{
-			return centerX - (int)g.GUIGetRectStr_Notw(analyzed_dispstring[num]) / 2;
+			return centerX - (int)g.GUIGetRectStr_Notw(analyzed_dispstring[dispLine]) / 2;
 		}
 		return defX;
 	}
 
-	public virtual int getDrawY(int num)
+	public virtual int getDrawY(int dispLine)
 	{
-		return defY + lineSize * num;
+		return defY + lineSize * dispLine;
 	}
 
 	private void makeNextstringImage()
