@@ -647,7 +647,7 @@ public abstract class BelraLor_SelectList
     /// </summary>
     public virtual void proc(BelraLor_GSystem gSys)
     {
-        bool flag = false;
+        bool dragging = false;
         switch (this.drawStyle)
         {
             case BelraLor_SelectList.DRAW_STYLE_BUTTON:
@@ -677,13 +677,13 @@ public abstract class BelraLor_SelectList
                         // Maps the thumb position to a pixel scroll: with rowHeight 35, allRow 10,
                         // row 3, listHeight 100 and thumb height 28, pinchY 36 gives 35*7*36/72 =
                         // 122, which is 3 rows plus movedY 17.
-                        int num = (this.buttonHeight + this.hSpace) * (this.allRow - this.row) * this.pinchY / (this.listHeight - height);
-                        int num2 = num / (this.buttonHeight + this.hSpace);
-                        if (num2 != this.dispRow)
+                        int scrollY = (this.buttonHeight + this.hSpace) * (this.allRow - this.row) * this.pinchY / (this.listHeight - height);
+                        int newDispRow = scrollY / (this.buttonHeight + this.hSpace);
+                        if (newDispRow != this.dispRow)
                         {
-                            this.listMove(num2 - this.dispRow);
+                            this.listMove(newDispRow - this.dispRow);
                         }
-                        this.movedY = num % (this.buttonHeight + this.hSpace);
+                        this.movedY = scrollY % (this.buttonHeight + this.hSpace);
                     }
                     else
                     {
@@ -694,9 +694,9 @@ public abstract class BelraLor_SelectList
                 // centre it lands on: above pages up, below pages down.
                 if (this.allRow > this.row && this.pageDrugger < 0 && this.pinchDrugger < 0 && this.isActive && gSys.checkTouchRect(this.pointX + this.listWidth, this.pointY, this.pinchWidth, this.listHeight))
                 {
-                    int num3 = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
+                    int pinchCenterY = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
                     this.pageDrugger = gSys.ctPP;
-                    if (gSys.ppEy[gSys.ctPP] < num3)
+                    if (gSys.ppEy[gSys.ctPP] < pinchCenterY)
                     {
                         this.pageUpDown = 1;
                     }
@@ -713,17 +713,17 @@ public abstract class BelraLor_SelectList
                         // Pages once on the first frame, then every frame after half a second of
                         // holding, and only while the finger stays on the chosen side of the thumb
                         // centre.
-                        if (this.pageDrugTimer == 0 || this.pageDrugTimer > (int)((float)gSys.fps * 0.5f))
+                        if (this.pageDrugTimer == 0 || this.pageDrugTimer > (int)(gSys.fps * 0.5f))
                         {
-                            int num4 = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
+                            int pinchCenterY = this.pointY + this.getPinchY() + this.getPinchHeight() / 2;
                             if (this.pageUpDown == 1)
                             {
-                                if (gSys.ppEy[this.pageDrugger] < num4)
+                                if (gSys.ppEy[this.pageDrugger] < pinchCenterY)
                                 {
                                     this.listMove(-this.row);
                                 }
                             }
-                            else if (gSys.ppEy[this.pageDrugger] > num4)
+                            else if (gSys.ppEy[this.pageDrugger] > pinchCenterY)
                             {
                                 this.listMove(this.row);
                             }
@@ -743,9 +743,9 @@ public abstract class BelraLor_SelectList
                     {
                         this.drugOldY = gSys.ppOldY[gSys.ctPP];
                     }
-                    this.moveSpeed = (float)(this.drugOldY - gSys.ppEy[gSys.ctPP]);
+                    this.moveSpeed = this.drugOldY - gSys.ppEy[gSys.ctPP];
                     this.drugOldY = gSys.ppEy[gSys.ctPP];
-                    flag = true;
+                    dragging = true;
                 }
                 else
                 {
@@ -774,7 +774,7 @@ public abstract class BelraLor_SelectList
                 // slipSpeed per frame toward the nearer boundary. Adding rowHeight maps negative
                 // offsets into range: with rowHeight 35, -10 becomes 25 > 17 and moves up to 0,
                 // while 20 moves up to 35, which the next frame turns into the following row.
-                if (!flag)
+                if (!dragging)
                 {
                     this.moveSpeed *= this.slowDownRate;
                     if (this.moveSpeed < this.minSpeed && this.moveSpeed > -this.minSpeed)
