@@ -830,9 +830,9 @@ public abstract class BelraLor_SelectList
                 if (Math.Abs(this.moveSpeed) < this.minSpeed) {
                     unityRect = this.getRectData(this.cursorX + this.cursorY * this.column);
                     if (unityRect != null && gSys.checkPushRect(unityRect.left, unityRect.top, unityRect.width(), unityRect.height())) {
-                        int num = this.cursorX + this.cursorY * this.column;
-                        if (this.aFlag[num]) {
-                            return num;
+                        int cursorNum = this.cursorX + this.cursorY * this.column;
+                        if (this.aFlag[cursorNum]) {
+                            return cursorNum;
                         }
                     }
                 }
@@ -885,7 +885,7 @@ public abstract class BelraLor_SelectList
     /// </summary>
     public virtual bool listMove(int count)
     {
-        int num = this.dispRow;
+        int oldDispRow = this.dispRow;
         this.dispRow += count;
         if (this.dispRow > (this.itemNumber + this.column - 1) / this.column - this.row) {
             this.dispRow = (this.itemNumber + this.column - 1) / this.column - this.row;
@@ -893,7 +893,7 @@ public abstract class BelraLor_SelectList
         if (this.dispRow < 0) {
             this.dispRow = 0;
         }
-        this.cursorY += this.dispRow - num;
+        this.cursorY += this.dispRow - oldDispRow;
         if (this.cursorY * this.column + this.cursorX >= this.itemNumber) {
             this.cursorY--;
         }
@@ -920,13 +920,13 @@ public abstract class BelraLor_SelectList
     /// </summary>
     public virtual void draw()
     {
-        int num = this.dispRow * this.column;
-        int num2 = 0;
-        int num3 = this.row;
+        int topNum = this.dispRow * this.column;
+        int startRow = 0;
+        int endRow = this.row;
         if (this.movedY < 0) {
-            num2--;
+            startRow--;
         } else if (this.movedY > 0) {
-            num3++;
+            endRow++;
         }
         if (!this.isDisp)
         {
@@ -937,9 +937,9 @@ public abstract class BelraLor_SelectList
         switch (this.drawStyle) {
             case BelraLor_SelectList.DRAW_STYLE_BUTTON:
                 this.drawButtonUnder(this.pointX, this.pointY, this.listWidth, this.listHeight);
-                for (int j = num2; j < num3; j++) {
+                for (int j = startRow; j < endRow; j++) {
                     for (int k = 0; k < this.column; k++) {
-                        this.drawNumNow = num + k + j * this.column;
+                        this.drawNumNow = topNum + k + j * this.column;
                         if (this.drawNumNow >= 0 && this.drawNumNow < this.itemNumber) {
                             rectData = this.getRectData(this.drawNumNow);
                             this.drawButton(this.drawNumNow, this.name_f[this.drawNumNow], this.namePosX[this.drawNumNow], this.namePosFlag[this.drawNumNow], rectData.left, rectData.top, rectData.width(), rectData.height(), this.drawNumNow == this.cursorY * this.column + this.cursorX && this.touchNow);
@@ -950,9 +950,9 @@ public abstract class BelraLor_SelectList
                 break;
             case BelraLor_SelectList.DRAW_STYLE_LIST:
                 this.drawListUnder(this.pointX, this.pointY, this.listWidth, this.listHeight);
-                for (int l = num2; l < num3; l++) {
-                    for (int m = 0; m < this.column; m++) {
-                        this.drawNumNow = num + m + l * this.column;
+                for (int j = startRow; j < endRow; j++) {
+                    for (int k = 0; k < this.column; k++) {
+                        this.drawNumNow = topNum + k + j * this.column;
                         if (this.drawNumNow >= 0 && this.drawNumNow < this.itemNumber) {
                             rectData = this.getRectData(this.drawNumNow);
                             this.drawList(this.drawNumNow, this.name_f[this.drawNumNow], this.namePosX[this.drawNumNow], this.namePosFlag[this.drawNumNow], rectData.left, rectData.top, rectData.width(), rectData.height(), this.drawNumNow == this.cursorY * this.column + this.cursorX);
@@ -963,10 +963,10 @@ public abstract class BelraLor_SelectList
                 break;
         }
         if (this.exItemNumber > 0) {
-            for (int n = 0; n < this.exItemNumber; n++) {
-                rectData = this.getRectExData(n);
+            for (int i = 0; i < this.exItemNumber; i++) {
+                rectData = this.getRectExData(i);
                 this.drawExUnder(rectData.left, rectData.top, rectData.width(), rectData.height());
-                this.drawEx(n, this.exName[n], rectData.left, rectData.top, rectData.width(), rectData.height(), this.exLight[n]);
+                this.drawEx(i, this.exName[i], rectData.left, rectData.top, rectData.width(), rectData.height(), this.exLight[i]);
                 this.drawExUpper(rectData.left, rectData.top, rectData.width(), rectData.height());
             }
         }
