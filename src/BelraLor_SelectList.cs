@@ -564,20 +564,20 @@ public abstract class BelraLor_SelectList
         return true;
     }
 
-    public virtual int getNames(string[] names, int num)
+    public virtual int getNames(string[] names, int pos)
     {
         for (int i = 0; i < this.itemNumber; i++)
         {
-            names[i] = this.name_f[i][num];
+            names[i] = this.name_f[i][pos];
         }
         return this.itemNumber;
     }
 
-    public virtual int getDatas(int[] datas, int num)
+    public virtual int getDatas(int[] datas, int pos)
     {
         for (int i = 0; i < this.itemNumber; i++)
         {
-            datas[i] = this.data[i][num];
+            datas[i] = this.data[i][pos];
         }
         return this.itemNumber;
     }
