@@ -281,7 +281,7 @@ public abstract class BelraLor_SelectList
         this.dispRow = 0;
         this.cursorX = 0;
         this.cursorY = 0;
-        this.drawStyle = 0;
+        this.drawStyle = BelraLor_SelectList.DRAW_STYLE_BUTTON;
         this.moveSpeed = 0f;
         this.movedY = 0;
         this.drugOldY = -100;
