@@ -568,15 +568,15 @@ public class BelraLor_GSystem {
         return false;
     }
     /*--------------------------------------------------------------------------*/
-    public bool checkClickRectOne(int i, int x, int y, int w, int h) {
+    public bool checkClickRectOne(int pos, int x, int y, int w, int h) {
         if (!isEnableTouch) return false;
-        if (i < 0 || i >= TOUCH_MAX) return false;
-        if (!ppClicked[i]) return false;
-        if (ppClickX[i] < x) return false;
-        if (ppClickX[i] > x + w) return false;
-        if (ppClickY[i] < y) return false;
-        if (ppClickY[i] > y + h) return false;
-        ctPP = i;
+        if (pos < 0 || pos >= TOUCH_MAX) return false;
+        if (!ppClicked[pos]) return false;
+        if (ppClickX[pos] < x) return false;
+        if (ppClickX[pos] > x + w) return false;
+        if (ppClickY[pos] < y) return false;
+        if (ppClickY[pos] > y + h) return false;
+        ctPP = pos;
         return true;
 
     }
@@ -619,20 +619,20 @@ public class BelraLor_GSystem {
         return false;
     }
     /*--------------------------------------------------------------------------*/
-    public bool checkPushRectOne(int j, int x, int y, int w, int h) {
+    public bool checkPushRectOne(int pos, int x, int y, int w, int h) {
         if (!isEnableTouch) return false;
-        if (j < 0 || j >= TOUCH_MAX) return false;
-        if (!ppReleased[j]) return false;
-        if (ppSx[j] < x) return false;
-        if (ppSx[j] > x + w) return false;
-        if (ppSy[j] < y) return false;
-        if (ppSy[j] > y + h) return false;
-        if (ppEx[j] < x) return false;
-        if (ppEx[j] > x + w) return false;
-        if (ppEy[j] < y) return false;
-        if (ppEy[j] > y + h) return false;
+        if (pos < 0 || pos >= TOUCH_MAX) return false;
+        if (!ppReleased[pos]) return false;
+        if (ppSx[pos] < x) return false;
+        if (ppSx[pos] > x + w) return false;
+        if (ppSy[pos] < y) return false;
+        if (ppSy[pos] > y + h) return false;
+        if (ppEx[pos] < x) return false;
+        if (ppEx[pos] > x + w) return false;
+        if (ppEy[pos] < y) return false;
+        if (ppEy[pos] > y + h) return false;
 
-        ctPP = j;
+        ctPP = pos;
         return true;
     }
 
@@ -650,15 +650,15 @@ public class BelraLor_GSystem {
     }
 
     /*--------------------------------------------------------------------------*/
-    public bool checkStartRectOne(int num, int x, int y, int w, int h) {
+    public bool checkStartRectOne(int pos, int x, int y, int w, int h) {
         if (!isEnableTouch) return false;
-        if (num < 0 || num >= TOUCH_MAX) return false;
-        if (ppTimer[num] == 0) return false;
-        if (ppSx[num] < x) return false;
-        if (ppSx[num] > x + w) return false;
-        if (ppSy[num] < y) return false;
-        if (ppSy[num] > y + h) return false;
-        ctPP = num;
+        if (pos < 0 || pos >= TOUCH_MAX) return false;
+        if (ppTimer[pos] == 0) return false;
+        if (ppSx[pos] < x) return false;
+        if (ppSx[pos] > x + w) return false;
+        if (ppSy[pos] < y) return false;
+        if (ppSy[pos] > y + h) return false;
+        ctPP = pos;
         return true;
     }
 
@@ -675,15 +675,15 @@ public class BelraLor_GSystem {
     }
 
     /*--------------------------------------------------------------------------*/
-    public bool checkTouchRectOne(int num, int x, int y, int w, int h) {
+    public bool checkTouchRectOne(int pos, int x, int y, int w, int h) {
         if (!isEnableTouch) return false;
-        if (num < 0 || num >= TOUCH_MAX) return false;
-        if (ppTimer[num] == 0) return false;
-        if (ppEx[num] < x) return false;
-        if (ppEx[num] > x + w) return false;
-        if (ppEy[num] < y) return false;
-        if (ppEy[num] > y + h) return false;
-        ctPP = num;
+        if (pos < 0 || pos >= TOUCH_MAX) return false;
+        if (ppTimer[pos] == 0) return false;
+        if (ppEx[pos] < x) return false;
+        if (ppEx[pos] > x + w) return false;
+        if (ppEy[pos] < y) return false;
+        if (ppEy[pos] > y + h) return false;
+        ctPP = pos;
         return true;
     }
     /*--------------------------------------------------------------------------*/
