@@ -907,16 +907,16 @@ public class BelraLor_GSystem {
     public BelraLor_Image createPalPatImage(int palFile, int palNum, int patFile, int patNum) {
         int plen = 0;
         int olen = 0;
-        int r = 0;
+        int palPos = 0;
         plen = resourcePos[palFile][palNum][1] - 1;
         olen = resourcePos[patFile][patNum][1];
-        r = resourceData[palFile][resourcePos[palFile][palNum][0]];
+        palPos = resourceData[palFile][resourcePos[palFile][palNum][0]];
 
         exBuffer[0] = null;
         exBuffer[0] = new byte[olen + plen];
-        Array.Copy(resourceData[patFile], resourcePos[patFile][patNum][0], exBuffer[0], 0, r);
-        Array.Copy(resourceData[patFile], resourcePos[patFile][patNum][0] + r, exBuffer[0], r + plen, resourcePos[patFile][patNum][1] - r);
-        Array.Copy(resourceData[palFile], resourcePos[palFile][palNum][0] + 1, exBuffer[0], r, resourcePos[palFile][palNum][1] - 1);
+        Array.Copy(resourceData[patFile], resourcePos[patFile][patNum][0], exBuffer[0], 0, palPos);
+        Array.Copy(resourceData[patFile], resourcePos[patFile][patNum][0] + palPos, exBuffer[0], palPos + plen, resourcePos[patFile][patNum][1] - palPos);
+        Array.Copy(resourceData[palFile], resourcePos[palFile][palNum][0] + 1, exBuffer[0], palPos, resourcePos[palFile][palNum][1] - 1);
         return createImage(exBuffer[0], 0, olen + plen);
     }
     private byte[][] exBuffer = new byte[3][];
