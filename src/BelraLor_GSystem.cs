@@ -936,15 +936,15 @@ public class BelraLor_GSystem {
     public String byteShiftJis(byte[] buffer, int pos, int readCount) {
         String retStr = String.Empty;
 
-        byte[] b = new byte[readCount];
-        Array.Copy(buffer, pos, b, 0, readCount);
+        byte[] cnvbuf = new byte[readCount];
+        Array.Copy(buffer, pos, cnvbuf, 0, readCount);
 
         var sjisenc = Encoding.GetEncoding("shift_jis");
-        retStr = sjisenc.GetString(b);
+        retStr = sjisenc.GetString(cnvbuf);
         return retStr;
     }
-    public String pri_byteShiftJis(byte[] buf1) {
-        return byteShiftJis(buf1, 0, buf1.Length);
+    public String pri_byteShiftJis(byte[] buffer) {
+        return byteShiftJis(buffer, 0, buffer.Length);
     }
     /*****************************************************************************/
     public byte[] returnShiftJisBytes(String str) {
