@@ -53,7 +53,7 @@ public class BelraLor_GSystem {
     public int ctPP;                                                    //現在どの指がタッチされているか
     public int ppNowNumber;
 
-    private float[] checkInteger = new float[TOUCH_MAX];
+    private float[] tapCheckTime = new float[TOUCH_MAX];
 
     public float fps;
     protected int libVersion;
@@ -505,8 +505,8 @@ public class BelraLor_GSystem {
 
         if ((Environment.TickCount - ppTimer[pos]) < tapTime) {
             ppRelease[pos] = true;
-            checkInteger[0] = ppTimer[pos];
-            checkInteger[1] = Environment.TickCount;
+            tapCheckTime[0] = ppTimer[pos];
+            tapCheckTime[1] = Environment.TickCount;
         }
 
         if ((Environment.TickCount - ppTimer[pos]) < clickTime) {
