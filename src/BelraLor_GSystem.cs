@@ -981,10 +981,10 @@ public class BelraLor_GSystem {
 
         return htmlStr;
     }
-    public void MeshChange(GameObject obj, Mesh meshsh) {
-        if (obj == null) return;
+    public void MeshChange(GameObject target, Mesh meshsh) {
+        if (target == null) return;
 
-        SkinnedMeshRenderer targetRenderer = obj.GetComponent<SkinnedMeshRenderer>();
+        SkinnedMeshRenderer targetRenderer = target.GetComponent<SkinnedMeshRenderer>();
         targetRenderer.sharedMesh = meshsh;
     }
 
