@@ -271,18 +271,14 @@ public class BelraLor_GSystem {
 
     /*-----------------------------------------------------------------------*/
     public void ConnectWrite(int src, byte[] buffer, int pos, int writeByte) {
-        int tmp = 0;
         for (int i = 0; i < writeByte; i++) {
-            tmp = src >> ((writeByte - (i + 1)) * 8) & 0xff;
-            buffer[pos + i] = (byte) tmp;
+            buffer[pos + i] = (byte) (src >> ((writeByte - (i + 1)) * 8) & 0xff);
         }
     }
     /*-----------------------------------------------------------------------*/
     public void ConnectWriteL(long src, byte[] buffer, int pos, int writeByte) {
-        int tmp = 0;
         for (int i = 0; i < writeByte; i++) {
-            tmp = (int) ((src >> ((writeByte - (i + 1)) * 8)) & 0xff);
-            buffer[pos + i] = (byte) tmp;
+            buffer[pos + i] = (byte) ((src >> ((writeByte - (i + 1)) * 8)) & 0xff);
         }
     }
     /*-----------------------------------------------------------------------*/
