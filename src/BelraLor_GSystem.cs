@@ -878,13 +878,11 @@ public class BelraLor_GSystem {
     }
     /*****************************************************************************/
     public bool WWSaveDataFile(String fileName, byte[] buffer, String key) {
-        bool retFlag = false;
-        return retFlag;
+        return false;
     }
     /*****************************************************************************/
     public bool WWLoadDataFile(String fileName, byte[] buffer, String key) {
-        bool retFlag = false;
-        return retFlag;
+        return false;
     }
     /*****************************************************************************/
     public bool CheckDataFile(String fileName) {
@@ -973,9 +971,7 @@ public class BelraLor_GSystem {
     }
     /***************************/
     public String httpGetData(String sUrl) {
-        String htmlStr = String.Empty;
-
-        return htmlStr;
+        return String.Empty;
     }
     public void MeshChange(GameObject target, Mesh meshsh) {
         if (target == null) return;
