@@ -921,32 +921,24 @@ public class BelraLor_GSystem {
     }
     /*-----------------------------------------------------------------------*/
     public String addSSpaceList(int mozis, int num) {
-        String mozi = String.Empty;
-        mozi = "＠-" + num + " " + mozis;
-        return mozi;
+        return "＠-" + num + " " + mozis;
     }
 
     /*****************************************************************************/
     public String byteShiftJis(byte[] buffer, int pos, int readCount) {
-        String retStr = String.Empty;
-
         byte[] cnvbuf = new byte[readCount];
         Array.Copy(buffer, pos, cnvbuf, 0, readCount);
 
         var sjisenc = Encoding.GetEncoding("shift_jis");
-        retStr = sjisenc.GetString(cnvbuf);
-        return retStr;
+        return sjisenc.GetString(cnvbuf);
     }
     public String pri_byteShiftJis(byte[] buffer) {
         return byteShiftJis(buffer, 0, buffer.Length);
     }
     /*****************************************************************************/
     public byte[] returnShiftJisBytes(String str) {
-        byte[] retBuf = null;
         var sjisenc = Encoding.GetEncoding("shift_jis");
-        retBuf = sjisenc.GetBytes(str);
-
-        return retBuf;
+        return sjisenc.GetBytes(str);
     }
     /*****************************************************************************/
     private bool Strcmp(String moji1, String moji2) {
