@@ -196,13 +196,13 @@ public class BelraLor_Object
 
 	protected static int connectRead(byte[] buffer, int pos, int readByte)
 	{
-		int num = 0;
+		int result = 0;
 		for (int i = 0; i < readByte; i++)
 		{
-			num <<= 8;
-			num += Math.Abs(buffer[pos + i] & 0xFF);
+			result <<= 8;
+			result += Math.Abs(buffer[pos + i] & 0xFF);
 		}
-		return num;
+		return result;
 	}
 
 	public virtual void proc()
