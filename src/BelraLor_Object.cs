@@ -236,18 +236,18 @@ public class BelraLor_Object
 	{
 		if (anm.moveSpeed > 0)
 		{
-			float num2 = anm.goX - anm.x;
-			float num3 = anm.goY - anm.y;
-			float num4 = (float)Math.Sqrt(num2 * num2 + num3 * num3);
-			float num5 = (float)anm.moveSpeed * num2 / num4;
-			float num6 = (float)anm.moveSpeed * num3 / num4;
-			anm.x += num5;
-			if ((num5 > 0f && anm.x > anm.goX) || (num5 < 0f && anm.x < anm.goX))
+			float dx = anm.goX - anm.x;
+			float dy = anm.goY - anm.y;
+			float distance = (float)Math.Sqrt(dx * dx + dy * dy);
+			float addX = anm.moveSpeed * dx / distance;
+			float addY = anm.moveSpeed * dy / distance;
+			anm.x += addX;
+			if ((addX > 0f && anm.x > anm.goX) || (addX < 0f && anm.x < anm.goX))
 			{
 				anm.x = anm.goX;
 			}
-			anm.y += num6;
-			if ((num6 > 0f && anm.y > anm.goY) || (num6 < 0f && anm.y < anm.goY))
+			anm.y += addY;
+			if ((addY > 0f && anm.y > anm.goY) || (addY < 0f && anm.y < anm.goY))
 			{
 				anm.y = anm.goY;
 			}
