@@ -284,17 +284,17 @@ public class BelraLor_Animation : BelraLor_Object {
 	/// アニメーションイメージ描画
 	/// </summary>
 	private static void DrawAnimeImage(BelraLor_Graphics g, BelraLor_Image img, float dx, float dy, int offX, int offY, UnityRect rect, BelraLor_Animation ani, float scale) {
-		int i, aa, flip;
-		int flame = ani.sequenceData[ani.actionData[ani.animeNumber*6]+(int)ani.animeTimer];
+		int i, moduPos, flip;
+		int flame = ani.sequenceData[ani.actionData[ani.animeNumber*6]+ani.animeTimer];
 		
-		for(i=(int) ani.frameData[flame*10]; i<ani.frameData[flame*10]+ani.frameData[flame*10+1]; i++) {
-			aa = (int) ani.spriteData[i*4]*4;
-			flip = (int) ani.spriteData[i*4+3];
+		for(i=ani.frameData[flame*10]; i<ani.frameData[flame*10]+ani.frameData[flame*10+1]; i++) {
+			moduPos = ani.spriteData[i*4]*4;
+			flip = ani.spriteData[i*4+3];
 			
 			if (scale != 1) {
 				if (flip == 0) {
-					g.drawRelativeScaleRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
+					g.drawRelativeScaleRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
 							dx + ani.spriteData[i*4+1]-offX,
 							dy + ani.spriteData[i*4+2]-offY,
 							g.LEFT | g.TOP,
@@ -302,19 +302,19 @@ public class BelraLor_Animation : BelraLor_Object {
 							dy - offY,
 							scale);
 				} else if (flip == 1) {
-					g.drawRelativeScaleRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
-							dx + ani.spriteData[i*4+1]-ani.moduleData[aa+2]-offX,
+					g.drawRelativeScaleRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
+							dx + ani.spriteData[i*4+1]-ani.moduleData[moduPos+2]-offX,
 							dy + ani.spriteData[i*4+2]-offY,
 							g.LEFT | g.TOP | g.HFLIP,
 							dx - offX,
 							dy - offY,
 							scale);
 				} else if (flip == 2) {
-					g.drawRelativeScaleRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
+					g.drawRelativeScaleRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
 							dx + ani.spriteData[i*4+1]-offX,
-							dy + ani.spriteData[i*4+2]-ani.moduleData[aa+3]-offY,
+							dy + ani.spriteData[i*4+2]-ani.moduleData[moduPos+3]-offY,
 							g.LEFT | g.TOP | g.VFLIP,
 							dx - offX,
 							dy - offY,
@@ -323,22 +323,22 @@ public class BelraLor_Animation : BelraLor_Object {
 				
 			} else {
 				if (flip == 0) {
-					g.drawRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
+					g.drawRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
 							dx + ani.spriteData[i*4+1]-offX,
 							dy + ani.spriteData[i*4+2]-offY,
 							g.LEFT | g.TOP );
 				} else if (flip == 1) {
-					g.drawRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
-							dx + ani.spriteData[i*4+1]-ani.moduleData[aa+2]-offX,
+					g.drawRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
+							dx + ani.spriteData[i*4+1]-ani.moduleData[moduPos+2]-offX,
 							dy + ani.spriteData[i*4+2]-offY,
 							g.LEFT | g.TOP | g.HFLIP);
 				} else if (flip == 2) {
-					g.drawRegion(img, ani.moduleData[aa], ani.moduleData[aa+1],
-							ani.moduleData[aa+2], ani.moduleData[aa+3],
+					g.drawRegion(img, ani.moduleData[moduPos], ani.moduleData[moduPos+1],
+							ani.moduleData[moduPos+2], ani.moduleData[moduPos+3],
 							dx + ani.spriteData[i*4+1]-offX,
-							dy + ani.spriteData[i*4+2]-ani.moduleData[aa+3]-offY,
+							dy + ani.spriteData[i*4+2]-ani.moduleData[moduPos+3]-offY,
 							g.LEFT | g.TOP | g.VFLIP);
 				}
 			}
