@@ -195,7 +195,7 @@ public class BelraLor_Animation : BelraLor_Object {
 			return null;
 			}
 		UnityRect rect = new UnityRect();
-		int flame = sequenceData[actionData[animeNumber*6]+(int)animeTimer];
+		int flame = sequenceData[actionData[animeNumber*6]+animeTimer];
 		if (frameData[flame*10+2+col*4]!=0 && frameData[flame*10+3+col*4]!=0) {
 			// 有
 			rect.left = (int)(frameData[flame*10+2+col*4] * (animeScale));
