@@ -201,9 +201,9 @@ public class GameMainController : MonoBehaviour {
 
         // Random.Range with ints excludes the upper bound, so one of the first five egg sprites is
         // picked; tamagoNormalSprite needs at least five entries.
-        int bgmCount = Random.Range(0, 5); // 0-4
+        int normalSpriteIndex = Random.Range(0, 5); // 0-4
         GameBalanceMode = 0;
-        goTamagoNormal.GetComponent<SpriteRenderer>().sprite = goTamagoNormal.GetComponent<TamagoNormalScript>().tamagoNormalSprite[bgmCount];
+        goTamagoNormal.GetComponent<SpriteRenderer>().sprite = goTamagoNormal.GetComponent<TamagoNormalScript>().tamagoNormalSprite[normalSpriteIndex];
 
         // Ads stay hidden during play; the pause screen in ButtonStop shows the rectangle ad.
         AdMobManager.Instance.hideBannerAndRectangle();
@@ -327,8 +327,8 @@ public class GameMainController : MonoBehaviour {
                 goTamago.GetComponent<Animator>().SetTrigger("TapReleaseTamagoTrigger");
                 List<Sprite> tamagoFunSprite = goTamagoBig.GetComponent<TamagoBigScript>().tamagoFunSprite;
                 // tamagoFunSprite must hold at least one sprite for this index to be valid.
-                int funSpriteCount = UnityEngine.Random.Range(0, tamagoFunSprite.Count);
-                goTamagoBig.GetComponent<SpriteRenderer>().sprite = tamagoFunSprite[funSpriteCount];
+                int funSpriteIndex = UnityEngine.Random.Range(0, tamagoFunSprite.Count);
+                goTamagoBig.GetComponent<SpriteRenderer>().sprite = tamagoFunSprite[funSpriteIndex];
 
                 guardSelfDamege++;
                 guardHojoTimer = 4;
@@ -859,8 +859,7 @@ public class GameMainController : MonoBehaviour {
             goTamago.GetComponent<Animator>().SetTrigger("TapReleaseTamagoTrigger");
             List<Sprite> tamagoFunSprite = goTamagoBig.GetComponent<TamagoBigScript>().tamagoFunSprite;
             // Index 2 is the fixed end face, so tamagoFunSprite needs at least three sprites.
-            int funSpriteCount = 2;
-            goTamagoBig.GetComponent<SpriteRenderer>().sprite = tamagoFunSprite[funSpriteCount];
+            goTamagoBig.GetComponent<SpriteRenderer>().sprite = tamagoFunSprite[2];
 
     // Screenshot
 
