@@ -644,8 +644,8 @@ public class GameMainController : MonoBehaviour {
                     else
                     {
                         // 殴打パターン
-                        int ndm = UnityEngine.Random.Range(0, 100);
-                        int nextMode;
+                        int attackRnd = UnityEngine.Random.Range(0, 100);
+                        int attackWeight;
                         float nextTime;
                         float randomTime = UnityEngine.Random.Range(0.2f, 1.0f);
                         nextTime = 0.0f;
@@ -672,10 +672,10 @@ public class GameMainController : MonoBehaviour {
                         int i = 0;
                         for (; i < okanAttackRate.Length; i++)
                         {
-                            nextMode = okanAttackRate[i] + (int)(16.0f / okanRate);
+                            attackWeight = okanAttackRate[i] + (int)(16.0f / okanRate);
                             nextTime = okanNextTime[i] + randomTime;
-                            ndm -= nextMode;
-                            if (ndm < 0)
+                            attackRnd -= attackWeight;
+                            if (attackRnd < 0)
                             {
                                 goOkanUde.GetComponent<Animator>().speed = 1.0f / okanRate;
                                 goOkanUde.GetComponent<Animator>().SetTrigger("OkanAttackTrigger");
