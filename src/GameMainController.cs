@@ -415,12 +415,12 @@ public class GameMainController : MonoBehaviour {
                             // Roll 0-99. In phase 0 a roll below OkanHate changes phase, so with
                             // OkanHate at 30 the chance is 30 percent. The change fills OkanHate,
                             // sets arm speed 3 and delays both attack clocks by 3 seconds.
-                            int specialRate = UnityEngine.Random.Range(0, 100);
+                            int okanSuperRnd = UnityEngine.Random.Range(0, 100);
 
                             if (okanState == 0)
                             {
                                 bool playSENo = false;
-                                if (specialRate < OkanHate)
+                                if (okanSuperRnd < OkanHate)
                                 {
                                     goOkan.GetComponent<Animator>().SetTrigger("OkanSuperChangeTrigger");
                                     goOkanUde.GetComponent<Animator>().speed = 3.0f;
@@ -497,12 +497,12 @@ public class GameMainController : MonoBehaviour {
                                 // OkanHate is 100 on entering, so no roll of 0-99 succeeds until
                                 // hits lower it; at 81, rolls 82-99 (18 percent) succeed.
                                 // Otherwise 5 percent of guards enter phase 2.
-                                int lastAttackCount = UnityEngine.Random.Range(0, 100);
+                                int lastAttackRnd = UnityEngine.Random.Range(0, 100);
                                 if (lastAttackD)
                                 {
-                                    lastAttackCount = 100;
+                                    lastAttackRnd = 100;
                                 }
-                                if (lastAttackCount > OkanHate || lastAttackFlag)
+                                if (lastAttackRnd > OkanHate || lastAttackFlag)
                                 {
                                     setOkanLastCutIn();
                                 }
