@@ -279,9 +279,9 @@ public class GameMainController : MonoBehaviour {
 
         // Example: on a 1080 by 2276 screen the ratio is 0.5, which gives a 540 by 1138 game
         // space.
-        float screenRatio = 1138.0f / (float)Screen.height;
-        GameScreenWidth = (float)Screen.width * screenRatio;
-        GameScreenHeight = (float)Screen.height * screenRatio;
+        float screenRatio = 1138.0f / Screen.height;
+        GameScreenWidth = Screen.width * screenRatio;
+        GameScreenHeight = Screen.height * screenRatio;
         GameMousePosX = Input.mousePosition.x * screenRatio;
         // Input.mousePosition counts Y up from the bottom, so the value is flipped to count down
         // from the top.
