@@ -712,23 +712,23 @@ public class GameMainController : MonoBehaviour {
 
                     }else{
                         // 小刻みパターン
-                        double nextModeTime1 = 0.3;
+                        double nextModeTime = 0.3;
                         float nextModeSpeed = 4.0f;
 
                         // The values pass clamps of at least 0.3 s and at most 3; in phase 2 that
                         // gives an attack every 0.3 s at arm speed 2 + 3 = 5.
                         if(okanState == 1){
-                            nextModeTime1 = 0.6;
+                            nextModeTime = 0.6;
                             nextModeSpeed = 1.0f;
                         }
 
                         if(okanState == 2){
-                            nextModeTime1 = 0.3;
+                            nextModeTime = 0.3;
                             nextModeSpeed = 4.0f;
                         }
 
-                        if(nextModeTime1 <= 0.3){
-                            nextModeTime1 = 0.3;
+                        if(nextModeTime <= 0.3){
+                            nextModeTime = 0.3;
                         }
                         if(nextModeSpeed >= 3.0f){
                             nextModeSpeed = 3.0f;
@@ -736,7 +736,7 @@ public class GameMainController : MonoBehaviour {
 
                         goOkanUde.GetComponent<Animator>().speed = 2.0f + nextModeSpeed;
                         goOkanUde.GetComponent<Animator>().SetTrigger("OkanAttackSlowTrigger");
-                        nextAttackTime = nextModeTime1;
+                        nextAttackTime = nextModeTime;
                     }
 
                 }
