@@ -18,8 +18,7 @@ public class KaraHibiStateScript : StateMachineBehaviour
 
 		float normalizedTime = karaState / clip.length / clip.frameRate;
 
-		var statenametag = stateInfo.shortNameHash;
-		animator.Play(statenametag, 0, normalizedTime);
+		animator.Play(stateInfo.shortNameHash, 0, normalizedTime);
 	}
 
 }
