@@ -63,10 +63,10 @@ public class title_btn_start1 : MonoBehaviour {
 		//ダイアログパネルオブジェクトをキャスト
 		GameObject goTitleBoard = GameObject.Find("title_ui_set_4");
 		//オブジェクトの座標を変更
-		float z = goTitleBoard.transform.position.x;
-		z++;
-		Vector3 aaa = goTitleBoard.transform.position;
-		aaa.Set (z, goTitleBoard.transform.position.y, goTitleBoard.transform.position.z);
+		float posX = goTitleBoard.transform.position.x;
+		posX++;
+		Vector3 posTitleBoard = goTitleBoard.transform.position;
+		posTitleBoard.Set (posX, goTitleBoard.transform.position.y, goTitleBoard.transform.position.z);
 	}
 	
 	// test method
