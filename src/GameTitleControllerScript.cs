@@ -160,10 +160,10 @@ public class GameTitleControllerScript : MonoBehaviour {
 		if (isSceneFading ()) {
 			return;
 		}
-		Animator animOpt = goAppQuitCanvas.GetComponent<Animator>();
-		if (animOpt != null)
+		Animator animQuit = goAppQuitCanvas.GetComponent<Animator>();
+		if (animQuit != null)
 		{
-			animOpt.SetInteger("On", 1);
+			animQuit.SetInteger("On", 1);
 			AdMobManager.Instance.showRectangleView();
 		}
 	}
@@ -173,10 +173,10 @@ public class GameTitleControllerScript : MonoBehaviour {
 	/// </summary>
 	public void CloseAppQuitCanvas ()
 	{
-		Animator animOpt = goAppQuitCanvas.GetComponent<Animator>();
-		if (animOpt != null)
+		Animator animQuit = goAppQuitCanvas.GetComponent<Animator>();
+		if (animQuit != null)
 		{
-			animOpt.SetInteger("On", 0);
+			animQuit.SetInteger("On", 0);
 			AdMobManager.Instance.hideRectangleView();
 		}
 	}
