@@ -127,7 +127,7 @@ public class GameCollectionControllerScript : MonoBehaviour {
     private void addEggIconToScrollView(int no)
     {
         // The clone is parented under the scroll content so the scroll view lays it out.
-        GameObject eggIconClone = Instantiate(goEggDishIcon, goScrollContent.transform) as GameObject;
+        GameObject eggIconClone = Instantiate(goEggDishIcon, goScrollContent.transform);
 
         bool flg = GameDataManager.Instance.checkEggGetFlag(no);
         eggIconClone.GetComponent<EggDishIconScript>().dishNo = no;
