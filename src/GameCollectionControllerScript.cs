@@ -129,13 +129,13 @@ public class GameCollectionControllerScript : MonoBehaviour {
         // The clone is parented under the scroll content so the scroll view lays it out.
         GameObject eggIconClone = Instantiate(goEggDishIcon, goScrollContent.transform);
 
-        bool flg = GameDataManager.Instance.checkEggGetFlag(no);
+        bool getFlag = GameDataManager.Instance.checkEggGetFlag(no);
         eggIconClone.GetComponent<EggDishIconScript>().dishNo = no;
-        eggIconClone.GetComponent<EggDishIconScript>().getFlag = flg;
+        eggIconClone.GetComponent<EggDishIconScript>().getFlag = getFlag;
 
         // Locked dishes keep the template sprite and a false getFlag, so EggDishIconScript ignores
         // taps on them.
-        if (flg)
+        if (getFlag)
         {
             eggIconClone.GetComponent<Image>().sprite = EggDishDataSet001.getSmallEggImageSprite(no);
             eggIconClone.GetComponent<Image>().SetNativeSize();
