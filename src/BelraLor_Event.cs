@@ -220,7 +220,7 @@ public abstract class BelraLor_Event
 
 	public virtual int setEventer(string fileName, string eventerName)
 	{
-		int[] array = new int[5];
+		int[] eventerHeader = new int[5];
 		try
 		{
 			int i;
@@ -230,40 +230,40 @@ public abstract class BelraLor_Event
 				{
 					continue;
 				}
-				int num = getEventFileData(fileName, i, true);
-				byte[] array2 = openFileData[num];
+				int fileNumber = getEventFileData(fileName, i, true);
+				byte[] buffer = openFileData[fileNumber];
 				eventerFileName[i] = fileName;
 				eventerEventerName[i] = eventerName;
-				int num2 = 0;
-				int num3 = (byte)gSys.ConnectRead(array2, num2++, 1);
-				int num4 = -1;
-				for (int j = 0; j < num3; j++)
+				int pos = 0;
+				int eventerCount = gSys.ConnectRead(buffer, pos++, 1);
+				int eventerIndex = -1;
+				for (int j = 0; j < eventerCount; j++)
 				{
-					num2 = getEventerName(array2, num2);
+					pos = getEventerName(buffer, pos);
 					if (!Strcmp(eventerName, checkEventerName))
 					{
-						num4 = j;
+						eventerIndex = j;
 					}
 				}
-				num2 += 6 * num4;
-				array[1] = gSys.ConnectRead(array2, num2, 4);
-				num2 += 4;
-				array[2] = gSys.ConnectRead(array2, num2, 2) & 0xFFFF;
-				num2 += 2;
-				num2 += 6 * array[0] - 6 * num4 - 6;
-				num2 += array[1] - (1 + array[0] * 6);
-				blockNumber[i] = (short)gSys.ConnectRead(array2, num2, 2);
-				num2 += 2;
+				pos += 6 * eventerIndex;
+				eventerHeader[1] = gSys.ConnectRead(buffer, pos, 4);
+				pos += 4;
+				eventerHeader[2] = gSys.ConnectRead(buffer, pos, 2) & 0xFFFF;
+				pos += 2;
+				pos += 6 * eventerHeader[0] - 6 * eventerIndex - 6;
+				pos += eventerHeader[1] - (1 + eventerHeader[0] * 6);
+				blockNumber[i] = (short)gSys.ConnectRead(buffer, pos, 2);
+				pos += 2;
 				blockAdress[i] = null;
 				blockAdress[i] = new int[blockNumber[i]];
 				for (int j = 0; j < blockNumber[i]; j++)
 				{
-					blockAdress[i][j] = (short)gSys.ConnectRead(array2, num2, 2);
-					num2 += 2;
+					blockAdress[i][j] = (short)gSys.ConnectRead(buffer, pos, 2);
+					pos += 2;
 				}
 				eventerData[i] = null;
-				eventerData[i] = new byte[array[2] - (2 + 2 * blockNumber[i])];
-				Array.Copy(array2, num2, eventerData[i], 0, array[2] - (2 + 2 * blockNumber[i]));
+				eventerData[i] = new byte[eventerHeader[2] - (2 + 2 * blockNumber[i])];
+				Array.Copy(buffer, pos, eventerData[i], 0, eventerHeader[2] - (2 + 2 * blockNumber[i]));
 				readPosition[i] = 0;
 				isEventActive[i] = true;
 				subBlockDeep[i] = 0;
@@ -280,22 +280,20 @@ public abstract class BelraLor_Event
 
 	protected virtual int getEventerName(byte[] buffer, int pos)
 	{
-		int num = 0;
-		int num2 = 0;
+		int readPos = 0;
 		try
 		{
-			num = pos;
-			while (Math.Abs(buffer[num++] & 0xFF) != 10)
+			readPos = pos;
+			while (Math.Abs(buffer[readPos++] & 0xFF) != 10)
 			{
 			}
-			num2 = num - pos - 1;
-			checkEventerName = gSys.byteShiftJis(buffer, pos, num2);
-			return num;
+			checkEventerName = gSys.byteShiftJis(buffer, pos, readPos - pos - 1);
+			return readPos;
 		}
 		catch
 		{
 		}
-		return num;
+		return readPos;
 	}
 
 	public virtual void deleteAllEventer()
