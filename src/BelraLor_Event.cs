@@ -21,7 +21,7 @@ public abstract class BelraLor_Event
 
 	public int eventMaxNumber;
 
-	private int nowActivereadPosition;
+	private int playingCount;
 
 	protected string[] eventerFileName;
 
@@ -118,7 +118,7 @@ public abstract class BelraLor_Event
 		this.sList = sList;
 		t[3] = 22;
 		this.eventMaxNumber = eventMaxNumber;
-		nowActivereadPosition = 0;
+		playingCount = 0;
 		nowSubEvent = -2;
 		eventerFileName = new string[eventMaxNumber];
 		eventerEventerName = new string[eventMaxNumber];
@@ -311,37 +311,37 @@ public abstract class BelraLor_Event
 		blockAdress[evtNumber] = null;
 		eventerData[evtNumber] = null;
 		isEventActive[evtNumber] = false;
-		int num = getEventFileData(eventerFileName[evtNumber], evtNumber, false);
-		if (num >= 0)
+		int fileNumber = getEventFileData(eventerFileName[evtNumber], evtNumber, false);
+		if (fileNumber >= 0)
 		{
-			openFileUse[num] &= ~(1 << evtNumber);
-			if (openFileUse[num] == 0)
+			openFileUse[fileNumber] &= ~(1 << evtNumber);
+			if (openFileUse[fileNumber] == 0)
 			{
-				releaseEventFile(num);
+				releaseEventFile(fileNumber);
 			}
 		}
 	}
 
-	public virtual string getFileName(int num)
+	public virtual string getFileName(int evtNumber)
 	{
-		return eventerFileName[num];
+		return eventerFileName[evtNumber];
 	}
 
-	public virtual string getEventerName(int num)
+	public virtual string getEventerName(int evtNumber)
 	{
-		return eventerEventerName[num];
+		return eventerEventerName[evtNumber];
 	}
 
 	public virtual int readEvent(int readByte)
 	{
-		int num = 0;
+		int result = 0;
 		for (int i = 0; i < readByte; i++)
 		{
-			num <<= 8;
-			num |= eventerData[playingNumber][readPosition[playingNumber] + i] & 0xFF;
+			result <<= 8;
+			result |= eventerData[playingNumber][readPosition[playingNumber] + i] & 0xFF;
 		}
 		readPosition[playingNumber] += readByte;
-		return num;
+		return result;
 	}
 
 	public virtual void readBuffer(byte[] dst, int pos, int length)
@@ -353,16 +353,16 @@ public abstract class BelraLor_Event
 	public virtual string readEventString()
 	{
 		string result = null;
-		int num = readEvent(2);
+		int length = readEvent(2);
 		try
 		{
-			result = gSys.byteShiftJis(eventerData[playingNumber], readPosition[playingNumber], num);
+			result = gSys.byteShiftJis(eventerData[playingNumber], readPosition[playingNumber], length);
 		}
 		catch
 		{
 			result = "-";
 		}
-		readPosition[playingNumber] += num;
+		readPosition[playingNumber] += length;
 		return result;
 	}
 
@@ -373,13 +373,13 @@ public abstract class BelraLor_Event
 
 	public virtual int playAll(int stopFlag)
 	{
-		int num;
+		int evtNumber;
 		int result = 0;
-		for (num = 0; num < eventMaxNumber; num++)
+		for (evtNumber = 0; evtNumber < eventMaxNumber; evtNumber++)
 		{
-			if (isEventActive[num] && (stopFlag & (1 << num)) == 0)
+			if (isEventActive[evtNumber] && (stopFlag & (1 << evtNumber)) == 0)
 			{
-				play(num);
+				play(evtNumber);
 				result++;
 			}
 		}
@@ -388,20 +388,20 @@ public abstract class BelraLor_Event
 
 	public virtual int getPlayingCount()
 	{
-		nowActivereadPosition = 0;
+		playingCount = 0;
 		for (int i = 0; i < eventMaxNumber; i++)
 		{
 			if (isEventActive[i])
 			{
-				nowActivereadPosition++;
+				playingCount++;
 			}
 		}
-		return nowActivereadPosition;
+		return playingCount;
 	}
 
 	public virtual bool play(int evtNumber)
 	{
-		int num = 0;
+		int nowEvent = 0;
 		if (!isEventActive[evtNumber])
 		{
 			return false;
@@ -409,10 +409,10 @@ public abstract class BelraLor_Event
 		playingNumber = evtNumber;
 		while (true)
 		{
-			num = readEvent(2);
-			Debug.Log("goevent~~~~~~~^^^^^^^^^^^^^^^^^^ " + num + ":" + getEventerName(evtNumber));
+			nowEvent = readEvent(2);
+			Debug.Log("goevent~~~~~~~^^^^^^^^^^^^^^^^^^ " + nowEvent + ":" + getEventerName(evtNumber));
 			bool stop;
-			switch (num)
+			switch (nowEvent)
 			{
 			case 0:
 				stop = true;
@@ -503,7 +503,7 @@ public abstract class BelraLor_Event
 				stop = ms_EV_OFF_LIST();
 				break;
 			default:
-				stop = gameEvent(num);
+				stop = gameEvent(nowEvent);
 				break;
 			}
 			if (stop)
@@ -607,10 +607,10 @@ public abstract class BelraLor_Event
 		exmoji[0] = readEventString();
 		exmoji[1] = readEventString();
 		exdata[0] = (short)readEvent(2);
-		int num = startSetEventer(exmoji[0], exmoji[1], exdata[0]);
+		int newEvtNumber = startSetEventer(exmoji[0], exmoji[1], exdata[0]);
 		if (nowSubEvent == playingNumber)
 		{
-			nowSubEvent = num;
+			nowSubEvent = newEvtNumber;
 		}
 		deleteEventer(playingNumber);
 		return true;
@@ -671,9 +671,9 @@ public abstract class BelraLor_Event
 
 	public virtual bool ms_EV_CHECK_NUMBER()
 	{
-		int num = readEvent(2);
-		jumpAdress = new byte[num];
-		for (int i = 0; i < num; i++)
+		int jumpCount = readEvent(2);
+		jumpAdress = new byte[jumpCount];
+		for (int i = 0; i < jumpCount; i++)
 		{
 			jumpAdress[i] = (byte)readEvent(1);
 		}
