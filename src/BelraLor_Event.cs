@@ -808,9 +808,9 @@ public abstract class BelraLor_Event
 
 	public virtual bool ms_EV_SELECT()
 	{
-		listNum = (byte)readEvent(1);
-		listStyle = (byte)readEvent(1);
-		if ((byte)readEvent(1) == 1)
+		listNum = readEvent(1);
+		listStyle = readEvent(1);
+		if (readEvent(1) == 1)
 		{
 			listCancelPermit = true;
 		}
@@ -821,23 +821,21 @@ public abstract class BelraLor_Event
 		listX = (short)readEvent(2);
 		listY = (short)readEvent(2);
 		listWidth = (short)readEvent(2);
-		listRow = (byte)readEvent(1);
-		listColumn = (byte)readEvent(1);
+		listRow = readEvent(1);
+		listColumn = readEvent(1);
 		listID = 0;
 		listDrawback = 0;
-		listItemNumber = (byte)readEvent(1);
+		listItemNumber = readEvent(1);
 		createSelectList(1, 1);
 		for (int i = 0; i < listItemNumber; i++)
 		{
-			string content = readEventString();
-			sList[listNum].entryItem(-1, content);
+			sList[listNum].entryItem(-1, readEventString());
 		}
-		exdata[0] = (byte)readEvent(1);
+		exdata[0] = readEvent(1);
 		sList[listNum].setExItemNumber(exdata[0]);
 		for (int i = 0; i < exdata[0]; i++)
 		{
-			string content2 = readEventString();
-			sList[listNum].entryExItem(i, content2, i);
+			sList[listNum].entryExItem(i, readEventString(), i);
 		}
 		return false;
 	}
@@ -883,10 +881,9 @@ public abstract class BelraLor_Event
 
 	public virtual bool ms_EV_DELETE_LIST(int listNum)
 	{
-		int num = listNum;
-		sList[num].endProc();
-		sList[num].isDisp = false;
-		if (activeList == num)
+		sList[listNum].endProc();
+		sList[listNum].isDisp = false;
+		if (activeList == listNum)
 		{
 			activeList = -1;
 		}
