@@ -97,11 +97,11 @@ public abstract class BelraLor_Event
 
 	public int[] listKind = new int[257];
 
-	private string[] openFileName = new string[62];
+	private string[] openFileName = new string[openEventMax];
 
-	protected byte[][] openFileData = new byte[62][];
+	protected byte[][] openFileData = new byte[openEventMax][];
 
-	private int[] openFileUse = new int[62];
+	private int[] openFileUse = new int[openEventMax];
 
 	private int[] ex2 = new int[10];
 
@@ -164,7 +164,7 @@ public abstract class BelraLor_Event
 		{
 			return -1;
 		}
-		for (int i = 0; i < 62; i++)
+		for (int i = 0; i < openEventMax; i++)
 		{
 			if (openFileName[i] == null || !Strcmp(openFileName[i], string.Empty))
 			{
@@ -179,7 +179,7 @@ public abstract class BelraLor_Event
 
 	public virtual void releaseEventFile(string fileName)
 	{
-		for (int i = 0; i < 62; i++)
+		for (int i = 0; i < openEventMax; i++)
 		{
 			if (openFileName[i] != null && !Strcmp(openFileName[i], fileName))
 			{
@@ -198,7 +198,7 @@ public abstract class BelraLor_Event
 
 	protected virtual int getEventFileData(string fileName, int eventNumber, bool doMake)
 	{
-		for (int i = 0; i < 62; i++)
+		for (int i = 0; i < openEventMax; i++)
 		{
 			if (openFileName[i] == null || Strcmp(openFileName[i], fileName))
 			{
