@@ -414,92 +414,92 @@ public abstract class BelraLor_Event
 			bool stop;
 			switch (nowEvent)
 			{
-			case 0:
+			case BelraLor_EventHeader.EV_NULL:
 				stop = true;
 				break;
-			case 1:
+			case BelraLor_EventHeader.EV_FINISH:
 				stop = ms_EV_FINISH();
 				break;
-			case 2:
+			case BelraLor_EventHeader.EV_JUMP:
 				stop = ms_EV_JUMP();
 				break;
-			case 3:
+			case BelraLor_EventHeader.EV_CALL_BLOCK:
 				stop = ms_EV_CALL_BLOCK();
 				break;
-			case 4:
+			case BelraLor_EventHeader.EV_BACK_BLOCK:
 				stop = ms_EV_BACK_BLOCK();
 				break;
-			case 6:
+			case BelraLor_EventHeader.EV_START_EVENT:
 				stop = ms_EV_START_EVENT();
 				break;
-			case 7:
+			case BelraLor_EventHeader.EV_CHANGE_EVENT:
 				stop = ms_EV_CHANGE_EVENT();
 				break;
-			case 8:
+			case BelraLor_EventHeader.EV_START_SUB_EVENT:
 				stop = ms_EV_START_SUB_EVENT();
 				break;
-			case 9:
+			case BelraLor_EventHeader.EV_WAIT:
 				stop = ms_EV_WAIT();
 				break;
-			case 10:
+			case BelraLor_EventHeader.EV_EF_ON:
 				exdata[0] = (short)readEvent(2);
 				stop = ms_EV_EF_ON(exdata[0]);
 				break;
-			case 11:
+			case BelraLor_EventHeader.EV_EF_OFF:
 				exdata[0] = (short)readEvent(2);
 				stop = ms_EV_EF_OFF(exdata[0]);
 				break;
-			case 5:
+			case BelraLor_EventHeader.EV_CHECK_NUMBER:
 				stop = ms_EV_CHECK_NUMBER();
 				break;
-			case 12:
+			case BelraLor_EventHeader.EV_SET_INT:
 				stop = ms_EV_SET_INT();
 				break;
-			case 13:
+			case BelraLor_EventHeader.EV_SET_PLAYER:
 				stop = ms_EV_SET_PLAYER();
 				break;
-			case 14:
+			case BelraLor_EventHeader.EV_CHECK_INT:
 				stop = ms_EV_CHECK_INT();
 				break;
-			case 15:
+			case BelraLor_EventHeader.EV_CHECK_PLAYER:
 				stop = ms_EV_CHECK_PLAYER();
 				break;
-			case 16:
+			case BelraLor_EventHeader.EV_SET_PTOI:
 				stop = ms_EV_SET_PTOI();
 				break;
-			case 17:
+			case BelraLor_EventHeader.EV_SET_ITOP:
 				stop = ms_EV_SET_ITOP();
 				break;
-			case 18:
+			case BelraLor_EventHeader.EV_SET_ITOI:
 				stop = ms_EV_SET_ITOI();
 				break;
-			case 19:
+			case BelraLor_EventHeader.EV_SET_PTOP:
 				stop = ms_EV_SET_PTOP();
 				break;
-			case 20:
+			case BelraLor_EventHeader.EV_ADD_INT:
 				stop = ms_EV_ADD_INT();
 				break;
-			case 21:
+			case BelraLor_EventHeader.EV_ADD_PLAYER:
 				stop = ms_EV_ADD_PLAYER();
 				break;
-			case 22:
+			case BelraLor_EventHeader.EV_TALK:
 				stop = ms_EV_TALK();
 				break;
-			case 23:
+			case BelraLor_EventHeader.EV_SELECT:
 				stop = ms_EV_SELECT();
 				break;
-			case 24:
+			case BelraLor_EventHeader.EV_ACTIVE_LIST:
 				ex2[0] = readEvent(1);
 				stop = ms_EV_ACTIVE_LIST(ex2[0]);
 				break;
-			case 25:
+			case BelraLor_EventHeader.EV_DELETE_LIST:
 				ex2[0] = readEvent(1);
 				stop = ms_EV_DELETE_LIST(ex2[0]);
 				break;
-			case 26:
+			case BelraLor_EventHeader.EV_ON_LIST:
 				stop = ms_EV_ON_LIST();
 				break;
-			case 27:
+			case BelraLor_EventHeader.EV_OFF_LIST:
 				stop = ms_EV_OFF_LIST();
 				break;
 			default:
