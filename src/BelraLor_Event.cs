@@ -657,15 +657,15 @@ public abstract class BelraLor_Event
 		return true;
 	}
 
-	public virtual bool ms_EV_EF_ON(int num)
+	public virtual bool ms_EV_EF_ON(int flagNumber)
 	{
-		ef[num / 32] |= 1 << (num & 0x1F);
+		ef[flagNumber / 32] |= 1 << (flagNumber & 0x1F);
 		return false;
 	}
 
-	public virtual bool ms_EV_EF_OFF(int num)
+	public virtual bool ms_EV_EF_OFF(int flagNumber)
 	{
-		ef[num / 32] &= ~(1 << (num & 0x1F));
+		ef[flagNumber / 32] &= ~(1 << (flagNumber & 0x1F));
 		return false;
 	}
 
@@ -890,22 +890,22 @@ public abstract class BelraLor_Event
 		return true;
 	}
 
-	public virtual bool checkFlag_API(int num)
+	public virtual bool checkFlag_API(int flagNumber)
 	{
-		if (num == 0)
+		if (flagNumber == 0)
 		{
 			return true;
 		}
-		if (num > 0)
+		if (flagNumber > 0)
 		{
-			if ((ef[num / 32] & (1 << (num & 0x1F))) != 0)
+			if ((ef[flagNumber / 32] & (1 << (flagNumber & 0x1F))) != 0)
 			{
 				return true;
 			}
 			return false;
 		}
-		num *= -1;
-		if ((ef[num / 32] & (1 << (num & 0x1F))) != 0)
+		flagNumber *= -1;
+		if ((ef[flagNumber / 32] & (1 << (flagNumber & 0x1F))) != 0)
 		{
 			return false;
 		}
