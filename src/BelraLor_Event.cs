@@ -798,12 +798,12 @@ public abstract class BelraLor_Event
 		return false;
 	}
 
-	public virtual void setSelectListStyle(int num, int kind, int height, int wSpace, int hSpace)
+	public virtual void setSelectListStyle(int stylenum, int kind, int height, int wSpace, int hSpace)
 	{
-		listKind[num] = kind;
-		listHeight[num] = height;
-		listWSpace[num] = wSpace;
-		listHSpace[num] = hSpace;
+		listKind[stylenum] = kind;
+		listHeight[stylenum] = height;
+		listWSpace[stylenum] = wSpace;
+		listHSpace[stylenum] = hSpace;
 	}
 
 	public virtual bool ms_EV_SELECT()
@@ -854,9 +854,9 @@ public abstract class BelraLor_Event
 		sList[listNum].setdrawBack(listDrawback);
 	}
 
-	public virtual void createCustomList(int num, int max, int nameNum, int dataNum, int x, int y, int width, int height, int row, int column, int wSpace, int hSpace, int kind, bool cancel, int stylenum)
+	public virtual void createCustomList(int listNumber, int max, int nameNum, int dataNum, int x, int y, int width, int height, int row, int column, int wSpace, int hSpace, int kind, bool cancel, int stylenum)
 	{
-		listNum = num;
+		listNum = listNumber;
 		listKind[stylenum] = kind;
 		listHeight[stylenum] = height;
 		listWSpace[stylenum] = wSpace;
