@@ -811,16 +811,16 @@ public abstract class BelraLor_SelectList
         switch (this.drawStyle) {
             case BelraLor_SelectList.DRAW_STYLE_BUTTON:
             case BelraLor_SelectList.DRAW_STYLE_LIST:
-                UnityRect rect;
+                UnityRect unityRect;
                 for (int i = this.dispRow * this.column; i < this.dispRow * this.column + this.row * this.column; i++) {
-                    rect = this.getRectData(i);
-                    if (rect == null) {
+                    unityRect = this.getRectData(i);
+                    if (unityRect == null) {
                         continue;
                     }
                     if (!this.aFlag[i]) {
                         continue;
                     }
-                    if (gSys.checkTouchRect(rect.left, rect.top, rect.width(), rect.height())) {
+                    if (gSys.checkTouchRect(unityRect.left, unityRect.top, unityRect.width(), unityRect.height())) {
                         this.cursorX = i % this.column;
                         this.cursorY = i / this.column;
                         this.touchNow = true;
@@ -828,8 +828,8 @@ public abstract class BelraLor_SelectList
                     }
                 }
                 if (Math.Abs(this.moveSpeed) < this.minSpeed) {
-                    rect = this.getRectData(this.cursorX + this.cursorY * this.column);
-                    if (rect != null && gSys.checkPushRect(rect.left, rect.top, rect.width(), rect.height())) {
+                    unityRect = this.getRectData(this.cursorX + this.cursorY * this.column);
+                    if (unityRect != null && gSys.checkPushRect(unityRect.left, unityRect.top, unityRect.width(), unityRect.height())) {
                         int cursorNum = this.cursorX + this.cursorY * this.column;
                         if (this.aFlag[cursorNum]) {
                             return cursorNum;
@@ -985,12 +985,12 @@ public abstract class BelraLor_SelectList
         if (_inum >= this.itemNumber || _inum < 0) {
             result = null;
         } else {
-            UnityRect rect = new UnityRect();
-            rect.left = this.pointX + (this.buttonWidth + this.wSpace) * (_inum % this.column);
-            rect.top = this.pointY + (this.buttonHeight + this.hSpace) * (_inum / this.column - this.dispRow) - this.movedY;
-            rect.right = rect.left + this.buttonWidth;
-            rect.bottom = rect.top + this.buttonHeight;
-            result = rect;
+            UnityRect unityRect = new UnityRect();
+            unityRect.left = this.pointX + (this.buttonWidth + this.wSpace) * (_inum % this.column);
+            unityRect.top = this.pointY + (this.buttonHeight + this.hSpace) * (_inum / this.column - this.dispRow) - this.movedY;
+            unityRect.right = unityRect.left + this.buttonWidth;
+            unityRect.bottom = unityRect.top + this.buttonHeight;
+            result = unityRect;
         }
         return result;
     }
@@ -1022,12 +1022,12 @@ public abstract class BelraLor_SelectList
         if (_inum >= this.exItemNumber || _inum < 0) {
             result = null;
         } else {
-            UnityRect rect = new UnityRect();
-            rect.left = this.exRect[_inum][0];
-            rect.top = this.exRect[_inum][1];
-            rect.right = rect.left + this.exRect[_inum][2];
-            rect.bottom = rect.top + this.exRect[_inum][3];
-            result = rect;
+            UnityRect unityRect = new UnityRect();
+            unityRect.left = this.exRect[_inum][0];
+            unityRect.top = this.exRect[_inum][1];
+            unityRect.right = unityRect.left + this.exRect[_inum][2];
+            unityRect.bottom = unityRect.top + this.exRect[_inum][3];
+            result = unityRect;
         }
         return result;
     }
